@@ -1,0 +1,67 @@
+using UnityEngine;
+using System.Collections;
+
+public class InstantiateCannonL : MonoBehaviour {
+
+public float vision;			// Distancia de vision
+public string gizmoName;			
+public GameObject plantPrefab;
+
+private bool flying;
+private bool clone;
+private Transform player;
+private GameObject currentPlant;
+private bool Inside = false;
+
+public void Start () {
+	player = GameObject.FindWithTag("Player").transform;
+	gameObject.tag = "Untagged";
+}
+
+public void FixedUpdate () {
+
+	// At exactly vision neither close nor far holds, so nothing changes.
+	bool close = Vector3.Distance(transform.position, player.position) < vision;
+	if(close){
+		Inside = true;
+		if(Inside && !clone){
+			Clone();
+			clone = true;
+		}
+	}
+	
+	
+	bool far = Vector3.Distance(transform.position, player.position) > vision;
+	// A new Timer starts every step while far, and each one destroys currentPlant after 2 seconds.
+	if (far) {
+		StartCoroutine(Timer());
+	}
+}
+
+/// <summary>
+/// Returning within 2 seconds can still lose the new clone once a pending Timer fires.
+/// </summary>
+public IEnumerator Timer(){
+	yield return new WaitForSeconds(2);
+	Destroy(currentPlant);
+	Inside = false;
+	clone = false;
+	gameObject.tag = "Untagged";
+}
+
+public void Clone(){
+	// The tag marks this spawner as active while its clone exists.
+	gameObject.tag = "cannon";
+	currentPlant = (GameObject)Instantiate(plantPrefab, transform.position, transform.rotation);
+}
+
+public void OnDrawGizmos() {	
+	Gizmos.color = new Color(1,1,1,1);
+	Gizmos.DrawIcon ( transform.position + new Vector3(0,.2f,0), gizmoName + ".png" );
+}
+
+public void OnDrawGizmosSelected() {	
+	Gizmos.color = new Color(0,1,1);
+	Gizmos.DrawWireSphere(transform.position, vision);
+}			
+}

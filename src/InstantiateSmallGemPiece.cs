@@ -1,0 +1,42 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InstantiateSmallGemPiece : MonoBehaviour {
+	public float vision;
+	public string gizmoName;
+	public GameObject plantPrefab;
+	
+	private Transform player;
+	private GameObject currentPlant;
+	private bool wasOutside;
+
+	public InstantiateSmallGemPiece () {
+		wasOutside = true;
+	}
+	
+	public virtual void Start () {
+		player = GameObject.FindWithTag("Player").transform;
+	}
+	
+	public virtual void FixedUpdate () {
+		float distance = Vector3.Distance(transform.position, player.position);
+		if (distance < vision)
+		{
+		    if (wasOutside)
+	        {
+		        currentPlant = (GameObject) Object.Instantiate(plantPrefab, transform.position, transform.rotation);
+	        }
+			wasOutside = false;
+    	}
+	}
+
+	public virtual void OnDrawGizmos () {
+		Gizmos.color = new Color(1,1,1,1);
+		Gizmos.DrawIcon(transform.position + new Vector3(0, 0.2f, 0), gizmoName + ".png");
+	}
+
+	public virtual void OnDrawGizmosSelected () {
+		Gizmos.color = new Color(0, 1, 1);
+		Gizmos.DrawWireSphere(transform.position, vision);
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class moveplatL4 : MonoBehaviour
+{
+    private bool two;
+    public static bool platformHere;
+
+    void Start() => animation.Play("Idle");
+
+    void FixedUpdate()
+    {
+        // The "two" flag stops a new Shoot coroutine from starting on every step, and it is
+        // cleared only once the shot flag falls back to false.
+        if (JumpShoot.shoot && !two)
+            StartCoroutine(Shoot());
+
+        if (!JumpShoot.shoot)
+        {
+            animation.Play("Idle");
+            two = false;
+        }
+    }
+
+    IEnumerator Shoot()
+    {
+        two = true;
+        yield return new WaitForSeconds(0.2f);
+        animation.Play("Activate");
+    }
+}
