@@ -67,6 +67,8 @@ public class continueMm : MonoBehaviour
 	public virtual IEnumerator QuitMap()
 	{
 		yield return new WaitForSeconds(0.01f);
+		// Closing the map hands the screen back to the main menu that continueMap hid.
+		info1.quitMm = false;
 		UnityEngine.Object.Destroy(gameObject);
 	}
 	

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the game afresh, as a new launch would: an empty engine with the example's
+/// scenes registered, and the scripts' statics at their first values. A script that throws fails
+/// the test.
+/// </summary>
+public abstract class Play : IDisposable
+{
+	static readonly Dictionary<FieldInfo, object> firstValues = typeof(CharacterControler2D).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.ToDictionary(f => f, f => f.GetValue(null));
+
+	protected Play()
+	{
+		Engine.Reset();
+		foreach (var first in firstValues)
+		{
+			first.Key.SetValue(null, first.Value);
+		}
+		Host.ground = 0;
+		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		Assert.Empty(Engine.errors);
+	}
+
+	/// <summary>Annie with the save markers that her level holds, settled after her first respawn.</summary>
+	protected static GameObject Annie(float x = 0)
+	{
+		Scenes.Marker("savePos", x);
+		Scenes.Marker("savePosIngame", x);
+		GameObject annie = Scenes.Annie(new Vector3(x, 0, 0));
+		Host.Seconds(0.2f);
+		return annie;
+	}
+}
