@@ -12,10 +12,9 @@ public static class Host
 	/// <summary>Height of the ground under Annie.</summary>
 	public static float ground;
 
-	/// <summary>Runs one frame with the physics report: trigger messages, then the ground under Annie.</summary>
+	/// <summary>Runs one frame, then the physics report on where it left Annie: ground and trigger contacts.</summary>
 	public static void Frame()
 	{
-		Contacts();
 		Engine.Step();
 		GameObject annie = GameObject.FindWithTag("Player");
 		var controller = annie ? annie.GetComponent<CharacterController>() : null;
@@ -28,6 +27,7 @@ public static class Host
 			}
 			controller.isGrounded = p.y <= ground;
 		}
+		Contacts();
 	}
 
 	public static void Frames(int count)
@@ -43,7 +43,10 @@ public static class Host
 		Frames((int)System.Math.Round(seconds / Engine.frameTime));
 	}
 
-	/// <summary>OnTriggerEnter, Stay and Exit between the player's "Trigger" sphere and the boxes it touches.</summary>
+	/// <summary>
+	/// OnTriggerEnter, Stay and Exit between the player's "Trigger" sphere and the boxes it
+	/// touches; a solid box with a rigidbody also gets OnCollisionEnter when it meets her.
+	/// </summary>
 	static void Contacts()
 	{
 		inside.RemoveWhere(c => !c);
@@ -53,7 +56,12 @@ public static class Host
 		{
 			if (sphere && box.enabled && Overlaps(sphere, box))
 			{
-				box.gameObject.SendMessage(inside.Add(box) ? "OnTriggerEnter" : "OnTriggerStay", sphere);
+				bool entering = inside.Add(box);
+				box.gameObject.SendMessage(entering ? "OnTriggerEnter" : "OnTriggerStay", sphere);
+				if (entering && !box.isTrigger && box.rigidbody)
+				{
+					box.gameObject.SendMessage("OnCollisionEnter", new Collision(sphere));
+				}
 			}
 			else if (inside.Remove(box))
 			{

@@ -5,6 +5,11 @@ public class FloatArea : MonoBehaviour
 {
 	 
 	private Collider floatArea;
+	
+	public virtual void Awake ()
+	{
+		floatArea = collider;
+	}
 		
 		public virtual void FixedUpdate ()
 	{

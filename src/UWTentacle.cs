@@ -76,8 +76,8 @@ public class UWTentacle : MonoBehaviour
         PlayEating(); 
 
         // When the carnivore stops eating, Regenerate restores the normal state on every frame
-        // while check remains set.
-        if (!InstantiateCarnivore.carnivoreEating && check)
+        // while the tentacle is still eating.
+        if (!InstantiateCarnivore.carnivoreEating && eatingPollen)
         StartCoroutine(Regenerate());
 
 	}

@@ -32,9 +32,6 @@ namespace UnityEngine
 		public GUITexture guiTexture => gameObject.guiTexture;
 		public GUIText guiText => gameObject.guiText;
 		public ParticleEmitter particleEmitter => gameObject.particleEmitter;
-
-		/// <summary>Runs after Instantiate has copied this engine component's fields.</summary>
-		internal virtual void AfterCopy() { }
 	}
 
 	public class Behaviour : Component
@@ -60,9 +57,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>The handle that StartCoroutine gives back.</summary>
 	public sealed class Coroutine
 	{
-		internal Coroutine() { }
 	}
 
 	public class YieldInstruction { }

@@ -457,10 +457,9 @@ namespace UnityEngine
 			{
 				((Behaviour)copy).enabled = ((Behaviour)source).enabled;
 			}
-			else
-			{
-				copy.AfterCopy();
-			}
+			// The copy gets its own clip states and material rather than the original's.
+			(copy as Animation)?.AfterCopy();
+			(copy as Renderer)?.AfterCopy();
 		}
 	}
 }

@@ -168,7 +168,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal override void AfterCopy()
+		internal void AfterCopy()
 		{
 			states = states.ToDictionary(pair => pair.Key, pair => pair.Value.Copy());
 			playing = playing is null ? null : states[playing.name];
@@ -212,19 +212,17 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
 		public Texture mainTexture;
 
-		public Material() { }
-
-		public Material(Material source)
+		internal Material Copy()
 		{
-			name = source.name;
-			mainTexture = source.mainTexture;
-			colors = new Dictionary<string, Color>(source.colors);
-			offsets = new Dictionary<string, Vector2>(source.offsets);
+			var copy = (Material)MemberwiseClone();
+			copy.colors = new Dictionary<string, Color>(colors);
+			copy.offsets = new Dictionary<string, Vector2>(offsets);
+			return copy;
 		}
 
 		public Color color
@@ -261,9 +259,9 @@ namespace UnityEngine
 			set => ownMaterial = value;
 		}
 
-		internal override void AfterCopy()
+		internal void AfterCopy()
 		{
-			ownMaterial = ownMaterial is null ? null : new Material(ownMaterial);
+			ownMaterial = ownMaterial?.Copy();
 		}
 	}
 

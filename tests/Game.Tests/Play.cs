@@ -44,4 +44,33 @@ public abstract class Play : IDisposable
 		Host.Seconds(0.2f);
 		return annie;
 	}
+
+	/// <summary>A trigger zone at ground height holding the script, with the sound and clips it plays.</summary>
+	protected static GameObject Zone<T>(string name, float x, float width = 0.3f) where T : MonoBehaviour
+	{
+		GameObject zone = Scenes.Pickup(name, x);
+		zone.GetComponent<BoxCollider>().size = new Vector3(width, 1, 4);
+		zone.AddComponent<AudioSource>();
+		zone.AddComponent<Animation>();
+		zone.AddComponent<T>();
+		return zone;
+	}
+
+	/// <summary>The level's control pad for the saved scheme, under the button camera.</summary>
+	protected static void Controls()
+	{
+		Scenes.Cameras();
+		Scenes.ControlSelector();
+		Host.Seconds(0.1f);
+	}
+
+	/// <summary>A tap on the water button, with the controls built first if the level has none yet.</summary>
+	protected static void Water()
+	{
+		if (!GameObject.Find("Fire"))
+		{
+			Controls();
+		}
+		Host.Tap(Host.On(GameObject.Find("Fire")));
+	}
 }
