@@ -7,97 +7,119 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
+	static string scene = "";
+	static string seen = "";
+
 	public static void Main()
 	{
 		Scenes.Register();
 		Application.LoadLevel("MainMenu");
 		Host.Seconds(0.5f);
-		Say($"menu built: {Shown("NewGame(Clone)")}, {Shown("Map(Clone)")}, {Shown("SoundOn(Clone)")}, {Shown("Info(Clone)")}");
+		Say($"menu built: {Shown("NewGame")}, {Shown("Map")}, {Shown("SoundOn")}, {Shown("Info")}");
 
-		Host.Tap(Host.On(GameObject.Find("Map(Clone)")));
-		Host.Seconds(0.2f);
-		Host.Tap(Host.On(GameObject.Find("Continue(Clone)")));
-		Host.Seconds(0.3f);
-		Say($"map's Continue with no saved game: {Shown("NoPlay(Clone)")}");
-		Host.Tap(Host.On(GameObject.Find("Back(Clone)")));
-		Host.Seconds(0.5f);
-		Say($"map closed: {Shown("NewGame(Clone)")}");
+		Tap("Map(Clone)");
+		Tap("Continue(Clone)");
+		Say($"map's Continue with no saved game: {Shown("NoPlay")}");
+		Tap("Back(Clone)");
+		Say($"map closed: {Shown("NewGame")}");
 
-		Host.Tap(Host.On(GameObject.Find("NewGame(Clone)")));
-		Host.Seconds(2);
-		Say($"slide {GameObject.Find("SlideShow").GetComponent<GUITexture>().texture}");
-		Host.Tap(Host.On(GameObject.Find("Skip")));
-		Host.Seconds(1);
+		Tap("NewGame(Clone)", 2);
+		Say($"slide {GameObject.Find("SlideShow").guiTexture.texture}");
+		Tap("Skip", 1);
 
 		GameObject annie = GameObject.FindWithTag("Player");
-		Say($"Annie at {annie.transform.position}, health {AnnieHealth.health}, clip {annie.animation.current}");
+		Say($"Annie at {annie.transform.position}, health {AnnieHealth.health}, clip {annie.animation.current}; saved controls {PlayerPrefs.GetInt("controls")}, level {PlayerPrefs.GetInt("level")}, Intro {PlayerPrefs.GetInt("Intro")}");
 		Vector2 pad = Host.On(GameObject.Find("Pad"));
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Began);
-		Host.Frame();
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Stationary);
-		Host.Seconds(0.4f);
+		var right = new Vector2(pad.x + 40, pad.y);
+		Hold(right, 0.4f);
 		Say($"pad held right: Annie at {annie.transform.position}, facing {annie.transform.localScale.x}, clip {annie.animation.current}");
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Ended);
-		Host.Frame();
-		Input.touches = new Touch[0];
 		Host.Seconds(0.2f);
 
 		Host.Tap(Host.On(GameObject.Find("Jump")));
 		float top = 0;
+		string rising = "";
 		for (int i = 0; i < 40; i++)
 		{
 			Host.Frame();
-			top = Math.Max(top, annie.transform.position.y);
+			if (annie.transform.position.y > top)
+			{
+				top = annie.transform.position.y;
+				rising = annie.animation.current;
+			}
 		}
-		Say($"jump: Annie rose to y {top:F2} and came down to y {annie.transform.position.y:F2}, clip {annie.animation.current}");
+		Say($"jump button tapped: Annie rose to y {top:F2} ({rising}) and came down to y {annie.transform.position.y:F2}");
 
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Began);
+		Host.Touch(right, TouchPhase.Began);
 		Host.Frame();
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Stationary);
-		while (annie.transform.position.x < 3.2f && Engine.frameCount < 10000)
+		Host.Touch(right, TouchPhase.Stationary);
+		while (annie && annie.transform.position.x < 3.2f)
 		{
 			Host.Frame();
 			Report();
 		}
-		Host.Touch(new Vector2(pad.x + 40, pad.y), TouchPhase.Ended);
+		Host.Touch(right, TouchPhase.Ended);
 		Host.Frame();
 		Input.touches = new Touch[0];
-		for (int i = 0; i < 500 && Application.loadedLevelName != "MainMenu"; i++)
+		for (int i = 0; i < 250 && scene != "MainMenu"; i++)
 		{
 			Host.Frame();
 			Report();
 		}
-		Say($"scene {Application.loadedLevelName}, saved level {PlayerPrefs.GetInt("level")}");
 		Host.Seconds(0.5f);
-		Host.Tap(Host.On(GameObject.Find("Map(Clone)")));
-		Host.Seconds(0.2f);
-		Host.Tap(Host.On(GameObject.Find("Continue(Clone)")));
-		Host.Seconds(0.3f);
-		Say($"Continue loads {Application.loadedLevelName}");
+		Say($"menu built: {Shown("NewGame")}, {Shown("Map")}; saved level {PlayerPrefs.GetInt("level")}");
+		Tap("Map(Clone)");
+		Tap("Continue(Clone)");
+		Say("");
 	}
 
-	static string Shown(string name) => GameObject.Find(name) ? name.Replace("(Clone)", "") + " shown" : name.Replace("(Clone)", "") + " missing";
+	static void Tap(string element, float settle = 0.3f)
+	{
+		Host.Tap(Host.On(GameObject.Find(element)));
+		Host.Seconds(settle);
+	}
+
+	static void Hold(Vector2 at, float seconds)
+	{
+		Host.Touch(at, TouchPhase.Began);
+		Host.Frame();
+		Host.Touch(at, TouchPhase.Stationary);
+		Host.Seconds(seconds);
+		Host.Touch(at, TouchPhase.Ended);
+		Host.Frame();
+		Input.touches = new Touch[0];
+	}
+
+	static string Shown(string name) => name + (GameObject.Find(name + "(Clone)") ? " shown" : " missing");
 
 	static void Say(string line)
 	{
-		Console.WriteLine($"[{Time.time,6:F2}s] {Application.loadedLevelName}: {line}");
+		if (scene != Application.loadedLevelName)
+		{
+			scene = Application.loadedLevelName;
+			Console.WriteLine($"[{Time.time,6:F2}s] scene {scene} loaded");
+		}
+		if (line != "")
+		{
+			Console.WriteLine($"[{Time.time,6:F2}s] {scene}: {line}");
+		}
 	}
 
-	static string lastSeen = "";
-
-	/// <summary>Prints what changed on the way through the level.</summary>
+	/// <summary>Prints what changed on Annie's way through the level.</summary>
 	static void Report()
 	{
 		GameObject gem = GameObject.Find("SmallGem");
 		GameObject action = GameObject.Find("Action");
-		string seen = $"small gem {(gem && ((Renderer)gem.GetComponentInChildren(typeof(Renderer))).enabled ? "shown" : "hidden")}; Intro {PlayerPrefs.GetInt("Intro")}; "
-			+ $"action button {(action && action.GetComponent<Renderer>().enabled ? "shown" : "hidden")}; ending {GemStart.endLevel || CameraController.endLevel}; "
-			+ $"loading {(GameObject.Find("LevelLoading(Clone)") ? "shown" : "hidden")}";
-		if (seen != lastSeen)
+		string now = $"small gem {(gem && ((Renderer)gem.GetComponentInChildren(typeof(Renderer))).enabled ? "shown" : "hidden")}, "
+			+ $"saved Intro {PlayerPrefs.GetInt("Intro")} and level {PlayerPrefs.GetInt("level")}, "
+			+ $"action button {(action && action.renderer.enabled ? "shown" : "hidden")}, "
+			+ $"{(GemStart.endLevel || CameraController.endLevel ? "gem ending" : "playing")}, "
+			+ $"loading screen {(GameObject.Find("LevelLoading(Clone)") ? "shown" : "hidden")}";
+		if (scene == Application.loadedLevelName && now != seen)
 		{
 			GameObject annie = GameObject.FindWithTag("Player");
-			Say(seen + (annie ? $" (Annie at x {annie.transform.position.x:F2}, clip {annie.animation.current})" : ""));
-			lastSeen = seen;
+			Say($"{now} (Annie at x {annie.transform.position.x:F2}, health {AnnieHealth.health}, clip {annie.animation.current})");
+			seen = now;
 		}
+		Say("");
 	}
 }

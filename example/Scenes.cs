@@ -69,7 +69,6 @@ public static class Scenes
 		info.sttings.AddComponent<sttingsScale>();
 
 		GameObject helpBox = Gui("HelpBox", 0, 1);
-		helpBox.AddComponent<HelpScroll>();
 		GameObject close = Gui("CloseHelp", 0, 1);
 		close.AddComponent<quitHelp>();
 		close.transform.parent = helpBox.transform;

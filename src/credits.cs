@@ -35,11 +35,12 @@ public class credits : MonoBehaviour
 	/// </summary>
 	public IEnumerator Back()
 	{
+		// Cleared before the wait, so a touch held over several frames closes the credits once.
+		readyToGo = false;
 		yield return new WaitForSeconds (0.1f);
 			Destroy(Tex);
 			HelpScroll.helpHere = false;
 			quitHelp.vo = true;
-			readyToGo = false;
 			yield return new WaitForSeconds(0.1f);
 			Destroy(transform.gameObject);
 	}

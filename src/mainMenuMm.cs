@@ -51,6 +51,10 @@ public class mainMenuMm : MonoBehaviour
 			audioSwich = false;
 		else
 			audioSwich = true;
+		
+		// The map hides the menu through quitMm; a level its Continue loaded comes back here
+		// with the flag still set, so the menu starts shown.
+		info1.quitMm = false;
 			
 		PlayerPrefs.SetInt("levelstatus", 9);
 	}

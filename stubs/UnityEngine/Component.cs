@@ -111,7 +111,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root => parentTransform is null ? this : parentTransform.root;
+		internal Transform root => parentTransform is null ? this : parentTransform.root;
 
 		internal Vector3 lossyScale => parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 

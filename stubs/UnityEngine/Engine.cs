@@ -58,16 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Steps frames until that much game time has passed.</summary>
-		public static void Run(float seconds)
-		{
-			double end = clock + seconds - 1E-05;
-			while (clock < end)
-			{
-				Frame();
-			}
-		}
-
 		/// <summary>Empties the scene and sets the engine's state back to that of a fresh start.</summary>
 		public static void Reset()
 		{

@@ -90,8 +90,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying => states.Values.Any(s => s.enabled);
-
 		public bool IsPlaying(string name) => states.TryGetValue(name, out AnimationState state) && state.enabled;
 
 		public bool Play(string animation) => Play(animation, PlayMode.StopSameLayer);
@@ -214,8 +212,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-
-		public Texture mainTexture;
 
 		internal Material Copy()
 		{
