@@ -278,7 +278,8 @@ namespace UnityEngine
 				return;
 			}
 			routine.frame = frameCount;
-			routine.wakeAt = routine.body.Current is WaitForSeconds wait ? clock + wait.seconds : -1;
+			// A routine waits at least for the next frame: null waits just that, WaitForSeconds its time.
+			routine.wakeAt = routine.body.Current is WaitForSeconds wait ? clock + wait.seconds : clock;
 		}
 
 		static void RunCoroutines()
@@ -293,7 +294,7 @@ namespace UnityEngine
 				{
 					routine.done = true;
 				}
-				else if (routine.wakeAt >= 0 ? clock >= routine.wakeAt - 1E-05 : frameCount > routine.frame)
+				else if (frameCount > routine.frame && clock >= routine.wakeAt - 1E-05)
 				{
 					Advance(routine);
 				}
@@ -320,15 +321,7 @@ namespace UnityEngine
 				DestroyTree(go);
 				go.transform.parent = null;
 			}
-			else if (target is Component component && !(target is Transform))
-			{
-				component.gameObject.components.Remove(component);
-				Dispose(component);
-			}
-			else
-			{
-				target.destroyed = true;
-			}
+			target.destroyed = true;
 		}
 
 		static void DestroyTree(GameObject go)
@@ -339,19 +332,10 @@ namespace UnityEngine
 			}
 			foreach (Component component in go.components)
 			{
-				Dispose(component);
+				component.destroyed = true;
 			}
 			go.destroyed = true;
 			objects.Remove(go);
-		}
-
-		static void Dispose(Component component)
-		{
-			if (component is MonoBehaviour behaviour && behaviour.awoken)
-			{
-				Invoke(behaviour, "OnDestroy", null);
-			}
-			component.destroyed = true;
 		}
 
 		internal static void LoadLevel(string name)

@@ -283,8 +283,8 @@ namespace UnityEngine
 			return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 		}
 
-		/// <summary>Whether the screen point lies on this shown element.</summary>
-		public bool HitTest(Vector3 screenPosition) => enabled && gameObject.activeInHierarchy && GetScreenRect().Contains(screenPosition);
+		/// <summary>Whether the screen point lies in this element's rectangle.</summary>
+		public bool HitTest(Vector3 screenPosition) => GetScreenRect().Contains(screenPosition);
 	}
 
 	public class GUIText : GUIElement

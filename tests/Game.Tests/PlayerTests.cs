@@ -372,4 +372,52 @@ public class PlayerTests : Play
 		Host.Seconds(0.2f);
 		Assert.Equal(y, block.transform.position.y);
 	}
+
+	[Fact]
+	public void Spike_ground_hurts_Annie_within_reach_while_raised_unless_the_blade_froze_it()
+	{
+		GameObject annie = Annie();
+		var spikes = new GameObject("SpikeGround");
+		spikes.transform.position = new Vector3(0.3f, -0.67f, 1);
+		spikes.AddComponent<Animation>();
+		var mesh = new GameObject("SpikeMesh");
+		mesh.AddComponent<Renderer>();
+		mesh.transform.parent = spikes.transform;
+		spikes.AddComponent<SpikeGround>();
+		Host.Seconds(1.9f);
+		Assert.False(CharacterControler2D.hitLeft);
+		Host.Seconds(0.2f);
+		Assert.True(CharacterControler2D.hitLeft);
+		Assert.Equal("Action", spikes.animation.current);
+
+		Host.Seconds(1);
+		annie.transform.position = Vector3.zero;
+		var blade = new GameObject("Wind") { tag = "Blade" };
+		spikes.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Host.Seconds(0.5f);
+		Assert.Equal(0.7f, mesh.renderer.material.color.b);
+		Host.Seconds(3.2f);
+		Assert.False(CharacterControler2D.hitLeft);
+	}
+
+	[Fact]
+	public void Vines_hold_Annie_while_she_climbs_and_leaving_them_gives_her_gravity_back()
+	{
+		GameObject annie = Annie();
+		Zone<Vines>("Vines", 0).GetComponent<BoxCollider>().size = new Vector3(0.3f, 4, 4);
+		Host.Seconds(0.1f);
+		Assert.True(CharacterControler2D.ladder);
+		Assert.Equal(0, CharacterControler2D.gravity);
+		Joystick.movementY = 1;
+		Host.Seconds(0.5f);
+		Assert.InRange(annie.transform.position.y, 0.3f, 0.4f);
+		Assert.Equal("Climb", annie.animation.current);
+
+		Joystick.movementY = 0;
+		Joystick.movementH = 1;
+		Host.Seconds(1);
+		Assert.False(CharacterControler2D.ladder);
+		Assert.Equal(10, CharacterControler2D.gravity);
+		Assert.Equal(0, annie.transform.position.y);
+	}
 }

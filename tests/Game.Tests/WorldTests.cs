@@ -30,6 +30,22 @@ public class WorldTests : Play
 	}
 
 	[Fact]
+	public void A_low_ceiling_zone_lowers_the_camera_while_Annie_is_in_it()
+	{
+		GameObject annie = Annie(-2);
+		MainCamera();
+		Zone<TopCamera>("LowCeiling", 0);
+		annie.transform.position = Vector3.zero;
+		Host.Frame();
+		Assert.Equal(0.49f, CameraController.offsetY, 5);
+		Host.Frame();
+		Assert.Equal(0.49f, CameraController.offsetY, 5);
+		annie.transform.position = new Vector3(-2, 0, 0);
+		Host.Frame();
+		Assert.Equal(0.79f, CameraController.offsetY);
+	}
+
+	[Fact]
 	public void The_camera_fades_on_death_and_comes_back_on_Annie()
 	{
 		GameObject annie = Annie();
@@ -197,16 +213,31 @@ public class WorldTests : Play
 		spawner.vision = 1;
 		spawner.mirror = true;
 		spawner.plantPrefab = Engine.Prefab("Plant");
+		var cannons = new GameObject("CannonSpawner").AddComponent<InstantiateCannon>();
+		cannons.transform.position = new Vector3(3, 0, 0);
+		cannons.vision = 1;
+		cannons.plantPrefab = Engine.Prefab("CannonPlant");
+		var pieces = new GameObject("GemSpawner").AddComponent<InstantiateSmallGemPiece>();
+		pieces.transform.position = new Vector3(3, 0, 0);
+		pieces.vision = 1;
+		pieces.plantPrefab = Engine.Prefab("GemPiece");
 		Host.Frame();
-		Assert.False(GameObject.Find("Plant(Clone)"));
+		Assert.False(GameObject.Find("Plant(Clone)") || GameObject.Find("CannonPlant(Clone)") || GameObject.Find("GemPiece(Clone)"));
 
 		annie.transform.position = new Vector3(2.5f, 0, 0);
 		Host.Frame();
 		Assert.Equal(-1, GameObject.Find("Plant(Clone)").transform.localScale.x);
+		Assert.Equal("cannon", cannons.tag);
 
 		annie.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.False(GameObject.Find("Plant(Clone)"));
+		Host.Seconds(1.9f);
+		Assert.True(GameObject.Find("CannonPlant(Clone)"));
+		Host.Seconds(0.2f);
+		Assert.False(GameObject.Find("CannonPlant(Clone)"));
+		Assert.Equal("Untagged", cannons.tag);
+		Assert.True(GameObject.Find("GemPiece(Clone)"));
 	}
 
 	[Fact]
@@ -691,5 +722,52 @@ public class WorldTests : Play
 		sea.AddComponent<water>();
 		Host.Seconds(10);
 		Assert.InRange(sea.renderer.material.GetTextureOffset("_MainTex").x, 1.99f, 2.01f);
+	}
+
+	[Fact]
+	public void The_sea_pollen_plant_releases_pollen_that_swims_to_its_waypoint_then_the_octopus()
+	{
+		GameObject diver = Diver();
+		GameObject plant = Zone<UWGoodPollen>("SeaPollenPlant", 0);
+		GameObject pollen = Engine.Prefab("SeaPollen");
+		pollen.tag = "Pollen";
+		pollen.AddComponent<UWPollen>().live = 4;
+		plant.GetComponent<UWGoodPollen>().pollen = pollen.transform;
+		Scenes.Marker("waypoint1", 2);
+		var octopus = new GameObject("Octopus") { tag = "pulpo" };
+		octopus.transform.position = new Vector3(0, 3, 0);
+		Water();
+		Host.Seconds(0.7f);
+		Assert.True(GoodPollen.shaking);
+		GameObject swimmer = GameObject.Find("SeaPollen(Clone)");
+		Assert.True(swimmer.transform.position.x > 0.3f);
+		Assert.Equal("Active", plant.animation.current);
+
+		Host.Seconds(3);
+		Assert.True(swimmer.transform.position.y > 0.5f);
+		Host.Seconds(2);
+		Assert.False(GoodPollen.shaking);
+		Host.Seconds(4);
+		Assert.False(swimmer);
+	}
+
+	[Fact]
+	public void The_sea_tongue_strikes_in_its_window_unless_the_blade_froze_it()
+	{
+		Diver();
+		GameObject tongue = Zone<UWTongue>("Tongue", 0);
+		Host.Seconds(2.8f);
+		Assert.False(CharacterControler2D.hitLeft);
+		Host.Seconds(0.3f);
+		Assert.True(CharacterControler2D.hitLeft);
+		Assert.Equal("Action", tongue.animation.current);
+
+		Host.Seconds(1);
+		CharacterControler2D.hitLeft = false;
+		var blade = new GameObject("Wind") { tag = "Blade" };
+		tongue.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Host.Seconds(4);
+		Assert.False(CharacterControler2D.hitLeft);
+		Assert.Equal(0.1f, tongue.animation["idle"].speed);
 	}
 }
