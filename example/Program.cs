@@ -113,6 +113,7 @@ public static class Program
 			+ $"saved Intro {PlayerPrefs.GetInt("Intro")} and level {PlayerPrefs.GetInt("level")}, "
 			+ $"action button {(action && action.renderer.enabled ? "shown" : "hidden")}, "
 			+ $"{(GemStart.endLevel || CameraController.endLevel ? "gem ending" : "playing")}, "
+			+ $"camera {(GameObject.Find("Fade(Clone)") && GameObject.Find("Fade(Clone)").animation.current == "fadeIn" ? "faded out" : "clear")}, "
 			+ $"loading screen {(GameObject.Find("LevelLoading(Clone)") ? "shown" : "hidden")}";
 		if (scene == Application.loadedLevelName && now != seen)
 		{
