@@ -73,4 +73,11 @@ public abstract class Play : IDisposable
 		}
 		Host.Tap(Host.On(GameObject.Find("Fire")));
 	}
+
+	/// <summary>Annie's wind blade reaching the object, as Unity's physics reports it.</summary>
+	protected static void Blade(GameObject target)
+	{
+		var blade = new GameObject("Wind") { tag = "Blade" };
+		target.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+	}
 }

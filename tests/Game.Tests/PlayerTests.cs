@@ -392,8 +392,7 @@ public class PlayerTests : Play
 
 		Host.Seconds(1);
 		annie.transform.position = Vector3.zero;
-		var blade = new GameObject("Wind") { tag = "Blade" };
-		spikes.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Blade(spikes);
 		Host.Seconds(0.5f);
 		Assert.Equal(0.7f, mesh.renderer.material.color.b);
 		Host.Seconds(3.2f);

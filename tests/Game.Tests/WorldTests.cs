@@ -156,8 +156,7 @@ public class WorldTests : Play
 		drop.AddComponent<drop>().ExploPrefab = Engine.Prefab("Splash");
 		drops.dropObject = drop.transform;
 
-		var blade = new GameObject("Wind") { tag = "Blade" };
-		plant.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Blade(plant);
 		Host.Seconds(3.5f);
 		Assert.False(GameObject.Find("Drop(Clone)"));
 		Assert.Equal(0.3f, plant.animation["Idle"].speed);
@@ -470,8 +469,7 @@ public class WorldTests : Play
 		Host.Seconds(1);
 		Assert.True(wall.collider.isTrigger);
 
-		var blade = new GameObject("Wind") { tag = "Blade" };
-		button.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Blade(button);
 		Assert.True(Wallbreaker1.activate2);
 		Host.Seconds(0.6f);
 		Assert.False(wall.collider.isTrigger);
@@ -764,8 +762,7 @@ public class WorldTests : Play
 
 		Host.Seconds(1);
 		CharacterControler2D.hitLeft = false;
-		var blade = new GameObject("Wind") { tag = "Blade" };
-		tongue.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
+		Blade(tongue);
 		Host.Seconds(4);
 		Assert.False(CharacterControler2D.hitLeft);
 		Assert.Equal(0.1f, tongue.animation["idle"].speed);
