@@ -19,22 +19,24 @@ public class ScreenTests : Play
 	}
 
 	[Theory]
-	[InlineData(0, 3, "SimplePad", "simplepad")]
-	[InlineData(1, 1, "Dpad", "dpad")]
-	[InlineData(2, 2, "NoPad", "nodpad")]
-	[InlineData(4, 4, "Accelerometer", "acelerometer")]
-	public void The_saved_scheme_picks_its_pad_and_the_overlay_that_explains_it(int saved, int scheme, string pad, string texture)
+	[InlineData(0, 3, "SimplePad", "simplepad", "simplepad")]
+	[InlineData(1, 1, "Dpad", "dpad", "dpad")]
+	[InlineData(2, 2, "NoPad", "nodpad", "nopad")]
+	[InlineData(4, 4, "Accelerometer", "acelerometer", "accelerometer")]
+	public void The_saved_scheme_picks_its_pad_and_the_overlay_that_explains_it(int saved, int scheme, string pad, string texture, string pictureTexture)
 	{
 		PlayerPrefs.SetInt("controls", saved);
 		Annie();
 		Scenes.Cameras();
 		Scenes.ControlSelector();
 		GameObject overlay = Overlay<ControlsInfo>();
+		GameObject picture = Overlay<controlsTex>();
 		Host.Seconds(0.1f);
 		Assert.Equal(scheme, PlayerPrefs.GetInt("controls"));
 		Assert.True(GameObject.Find(pad + "(Clone)"));
 		Assert.Equal(scheme == 1, (bool)GameObject.Find("Buttons(Clone)"));
 		Assert.Equal(texture, overlay.GetComponent<GUITexture>().texture.name);
+		Assert.Equal(pictureTexture, picture.GetComponent<GUITexture>().texture.name);
 	}
 
 	[Fact]
@@ -42,7 +44,6 @@ public class ScreenTests : Play
 	{
 		Annie();
 		GameObject overlay = Overlay<ControlsInfo>();
-		Overlay<controlsTex>();
 		Host.Seconds(0.5f);
 		Assert.False(CharacterControler2D.isControllable);
 		Host.Tap(new Vector2(10, 10));
