@@ -106,6 +106,13 @@ public static class Host
 		Input.touches = new Touch[0];
 	}
 
+	/// <summary>A tap on the named screen element, then that much game time for it to act.</summary>
+	public static void Tap(string element, float settle = 0.3f)
+	{
+		Tap(On(GameObject.Find(element)));
+		Seconds(settle);
+	}
+
 	/// <summary>One finger at the point in that phase until the next call.</summary>
 	public static void Touch(Vector2 at, TouchPhase phase)
 	{

@@ -17,15 +17,15 @@ public static class Program
 		Host.Seconds(0.5f);
 		Say($"menu built: {Shown("NewGame")}, {Shown("Map")}, {Shown("SoundOn")}, {Shown("Info")}");
 
-		Tap("Map(Clone)");
-		Tap("Continue(Clone)");
+		Host.Tap("Map(Clone)");
+		Host.Tap("Continue(Clone)");
 		Say($"map's Continue with no saved game: {Shown("NoPlay")}");
-		Tap("Back(Clone)");
+		Host.Tap("Back(Clone)");
 		Say($"map closed: {Shown("NewGame")}");
 
-		Tap("NewGame(Clone)", 2);
+		Host.Tap("NewGame(Clone)", 2);
 		Say($"slide {GameObject.Find("SlideShow").guiTexture.texture}");
-		Tap("Skip", 1);
+		Host.Tap("Skip", 1);
 
 		GameObject annie = GameObject.FindWithTag("Player");
 		Say($"Annie at {annie.transform.position}, health {AnnieHealth.health}, clip {annie.animation.current}; saved controls {PlayerPrefs.GetInt("controls")}, level {PlayerPrefs.GetInt("level")}, Intro {PlayerPrefs.GetInt("Intro")}");
@@ -67,15 +67,9 @@ public static class Program
 		}
 		Host.Seconds(0.5f);
 		Say($"menu built: {Shown("NewGame")}, {Shown("Map")}; saved level {PlayerPrefs.GetInt("level")}");
-		Tap("Map(Clone)");
-		Tap("Continue(Clone)");
+		Host.Tap("Map(Clone)");
+		Host.Tap("Continue(Clone)");
 		Say("");
-	}
-
-	static void Tap(string element, float settle = 0.3f)
-	{
-		Host.Tap(Host.On(GameObject.Find(element)));
-		Host.Seconds(settle);
 	}
 
 	static void Hold(Vector2 at, float seconds)
@@ -109,11 +103,12 @@ public static class Program
 	{
 		GameObject gem = GameObject.Find("SmallGem");
 		GameObject action = GameObject.Find("Action");
+		GameObject fade = GameObject.Find("Fade(Clone)");
 		string now = $"small gem {(gem && ((Renderer)gem.GetComponentInChildren(typeof(Renderer))).enabled ? "shown" : "hidden")}, "
 			+ $"saved Intro {PlayerPrefs.GetInt("Intro")} and level {PlayerPrefs.GetInt("level")}, "
 			+ $"action button {(action && action.renderer.enabled ? "shown" : "hidden")}, "
 			+ $"{(GemStart.endLevel || CameraController.endLevel ? "gem ending" : "playing")}, "
-			+ $"camera {(GameObject.Find("Fade(Clone)") && GameObject.Find("Fade(Clone)").animation.current == "fadeIn" ? "faded out" : "clear")}, "
+			+ $"camera {(fade && fade.animation.current == "fadeIn" ? "faded out" : "clear")}, "
 			+ $"loading screen {(GameObject.Find("LevelLoading(Clone)") ? "shown" : "hidden")}";
 		if (scene == Application.loadedLevelName && now != seen)
 		{

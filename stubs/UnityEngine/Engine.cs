@@ -144,7 +144,8 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Active() => objects.Where(go => Live(go) && go.activeInHierarchy).ToList();
 
-		static List<T> ActiveComponents<T>() where T : Component => Active().SelectMany(go => go.components.OfType<T>()).ToList();
+		/// <summary>The components of that kind on the active objects of the scene.</summary>
+		internal static List<T> ActiveComponents<T>() where T : Component => Active().SelectMany(go => go.components.OfType<T>()).Where(c => !c.destroyed).ToList();
 
 		static bool Running(MonoBehaviour b) => !b.destroyed && Live(b.gameObject) && b.gameObject.activeInHierarchy;
 

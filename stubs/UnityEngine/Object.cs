@@ -43,7 +43,7 @@ namespace UnityEngine
 		/// <summary>The components of that type on the active objects of the scene.</summary>
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return Engine.Active().SelectMany(go => go.components).Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
+			return Engine.ActiveComponents<Component>().Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static implicit operator bool(Object obj) => !(obj is null) && !obj.destroyed;

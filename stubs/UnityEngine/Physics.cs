@@ -150,20 +150,13 @@ namespace UnityEngine
 		{
 			hitInfo = default(RaycastHit);
 			bool found = false;
-			foreach (GameObject go in Engine.Active())
+			foreach (Collider collider in Engine.ActiveComponents<Collider>())
 			{
-				if ((layerMask & (1 << go.layer)) == 0)
+				if ((layerMask & (1 << collider.gameObject.layer)) != 0 && collider.enabled && collider.Intersect(ray, out float d) && d <= distance)
 				{
-					continue;
-				}
-				foreach (Component component in go.components)
-				{
-					if (component is Collider collider && collider.enabled && collider.Intersect(ray, out float d) && d <= distance)
-					{
-						distance = d;
-						hitInfo = new RaycastHit { collider = collider, point = ray.GetPoint(d), distance = d };
-						found = true;
-					}
+					distance = d;
+					hitInfo = new RaycastHit { collider = collider, point = ray.GetPoint(d), distance = d };
+					found = true;
 				}
 			}
 			return found;

@@ -11,17 +11,11 @@ public class FlowTests : Play
 		Host.Seconds(0.5f);
 	}
 
-	static void Tap(string element, float settle = 0.3f)
-	{
-		Host.Tap(Host.On(GameObject.Find(element)));
-		Host.Seconds(settle);
-	}
-
 	[Fact]
 	public void New_game_plays_the_intro_slides_and_loads_the_first_level()
 	{
 		Load("MainMenu");
-		Tap("NewGame(Clone)", 0);
+		Host.Tap("NewGame(Clone)", 0);
 		Assert.Equal("Intro", Application.loadedLevelName);
 		GUITexture slide = GameObject.Find("SlideShow").GetComponent<GUITexture>();
 		AudioSource sound = slide.audio;
@@ -47,7 +41,7 @@ public class FlowTests : Play
 	public void Skip_cuts_the_intro_short()
 	{
 		Load("Intro");
-		Tap("Skip", 0);
+		Host.Tap("Skip", 0);
 		Host.Seconds(0.2f);
 		Assert.Equal("Level01-1", Application.loadedLevelName);
 	}
@@ -126,8 +120,8 @@ public class FlowTests : Play
 	{
 		PlayerPrefs.SetInt("level", 1);
 		Load("MainMenu");
-		Tap("Map(Clone)");
-		Tap("Continue(Clone)", 0.5f);
+		Host.Tap("Map(Clone)");
+		Host.Tap("Continue(Clone)", 0.5f);
 		GameObject.FindWithTag("Player").transform.position = new Vector3(3, 0, 0);
 		Host.Seconds(0.1f);
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
@@ -169,10 +163,10 @@ public class FlowTests : Play
 		PlayerPrefs.SetInt("level", level);
 		Load("MainMenu");
 		Assert.True(GameObject.Find("NewGame(Clone)") && GameObject.Find("Info(Clone)") && GameObject.Find("SoundOn(Clone)"));
-		Tap("Map(Clone)");
+		Host.Tap("Map(Clone)");
 		Assert.True(GameObject.Find("MapImage(Clone)"));
 		Assert.False(GameObject.Find("NewGame(Clone)"));
-		Tap("Continue(Clone)");
+		Host.Tap("Continue(Clone)");
 		Assert.Equal(level == 0, (bool)GameObject.Find("NoPlay(Clone)"));
 		Assert.Equal(level == 0 ? "MainMenu" : scene, Application.loadedLevelName);
 	}
@@ -181,8 +175,8 @@ public class FlowTests : Play
 	public void Closing_the_map_brings_the_main_menu_back()
 	{
 		Load("MainMenu");
-		Tap("Map(Clone)");
-		Tap("Back(Clone)");
+		Host.Tap("Map(Clone)");
+		Host.Tap("Back(Clone)");
 		Assert.False(GameObject.Find("Continue(Clone)"));
 		Assert.True(GameObject.Find("NewGame(Clone)"));
 	}
@@ -191,11 +185,11 @@ public class FlowTests : Play
 	public void The_sound_icon_turns_the_sound_off_and_on()
 	{
 		Load("MainMenu");
-		Tap("SoundOn(Clone)");
+		Host.Tap("SoundOn(Clone)");
 		Assert.True(AudioListener.pause);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(GameObject.Find("SoundOn(Clone)"));
-		Tap("SoundOff(Clone)");
+		Host.Tap("SoundOff(Clone)");
 		Assert.False(AudioListener.pause);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.True(GameObject.Find("SoundOn(Clone)"));
@@ -205,24 +199,24 @@ public class FlowTests : Play
 	public void Info_opens_its_menu_where_credits_and_help_open_and_close_and_back_returns()
 	{
 		Load("MainMenu");
-		Tap("Info(Clone)");
+		Host.Tap("Info(Clone)");
 		Assert.False(GameObject.Find("NewGame(Clone)"));
 		Assert.True(GameObject.Find("Settings(Clone)") && GameObject.Find("InfoBackground(Clone)"));
 
-		Tap("CreditsButton(Clone)", 0.6f);
+		Host.Tap("CreditsButton(Clone)", 0.6f);
 		Assert.True(HelpScroll.helpHere);
 		GameObject text = GameObject.Find("CreditsText(Clone)");
 		Assert.StartsWith("credits:", text.guiText.text);
-		Tap("Help(Clone)");
+		Host.Tap("Help(Clone)");
 		Assert.False(GameObject.Find("Credits(Clone)") || text);
 		Assert.False(HelpScroll.helpHere);
 
-		Tap("Help(Clone)");
+		Host.Tap("Help(Clone)");
 		Assert.True(GameObject.Find("HelpBox(Clone)"));
-		Tap("CloseHelp");
+		Host.Tap("CloseHelp");
 		Assert.False(GameObject.Find("HelpBox(Clone)"));
 
-		Tap("InfoBack(Clone)");
+		Host.Tap("InfoBack(Clone)");
 		Assert.False(GameObject.Find("Settings(Clone)"));
 		Assert.True(GameObject.Find("NewGame(Clone)") && GameObject.Find("SoundOn(Clone)"));
 	}
@@ -246,7 +240,7 @@ public class FlowTests : Play
 		GameObject annie = Annie();
 		PauseButton();
 		Host.Seconds(0.1f);
-		Tap("Pause");
+		Host.Tap("Pause");
 		Assert.True(menu.menuPaused);
 		Assert.Equal(0.000001f, Time.timeScale);
 		Assert.True(AudioListener.pause);
@@ -254,9 +248,9 @@ public class FlowTests : Play
 		Host.Seconds(0.5f);
 		Assert.Equal(0, annie.transform.position.x);
 
-		Tap("PauseHelp(Clone)");
+		Host.Tap("PauseHelp(Clone)");
 		Assert.True(GameObject.Find("HelpBox(Clone)"));
-		Tap("Resume(Clone)");
+		Host.Tap("Resume(Clone)");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(menu.menuPaused);
 		Assert.False(GameObject.Find("Resume(Clone)"));
@@ -270,8 +264,8 @@ public class FlowTests : Play
 		Annie();
 		PauseButton();
 		Host.Seconds(0.1f);
-		Tap("Pause");
-		Tap("ToMainMenu(Clone)");
+		Host.Tap("Pause");
+		Host.Tap("ToMainMenu(Clone)");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);

@@ -80,4 +80,12 @@ public abstract class Play : IDisposable
 		var blade = new GameObject("Wind") { tag = "Blade" };
 		target.SendMessage("OnTriggerEnter", blade.AddComponent<BoxCollider>());
 	}
+
+	/// <summary>The jump key held for that much game time, then let go.</summary>
+	protected static void HoldJump(float seconds)
+	{
+		Input.SetButton("Jump", true);
+		Host.Seconds(seconds);
+		Input.SetButton("Jump", false);
+	}
 }

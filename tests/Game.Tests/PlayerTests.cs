@@ -328,9 +328,7 @@ public class PlayerTests : Play
 		Host.Seconds(0.1f);
 		Assert.True(area.collider.isTrigger);
 
-		Input.SetButton("Jump", true);
-		Host.Seconds(0.1f);
-		Input.SetButton("Jump", false);
+		HoldJump(0.1f);
 		Host.Seconds(2);
 		Assert.True(GameObject.Find("Floater(Clone)"));
 		Assert.Equal("floating", GameObject.Find("Floater(Clone)").tag);
@@ -356,9 +354,7 @@ public class PlayerTests : Play
 		Assert.True(GameObject.Find("CarriedBlock(Clone)"));
 		Assert.False(old);
 
-		Input.SetButton("Jump", true);
-		Host.Seconds(1);
-		Input.SetButton("Jump", false);
+		HoldJump(1);
 		GameObject block = GameObject.Find("FloatingBlock(Clone)");
 		Assert.False(GameObject.Find("CarriedBlock(Clone)"));
 		Assert.Equal("floating", block.tag);

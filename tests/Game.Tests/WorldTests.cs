@@ -285,9 +285,7 @@ public class WorldTests : Play
 		Assert.Equal("IdleActive", plant.animation.current);
 
 		Joystick.movementH = 1;
-		Input.SetButton("Jump", true);
-		Host.Seconds(0.5f);
-		Input.SetButton("Jump", false);
+		HoldJump(0.5f);
 		Joystick.movementH = 0;
 		Assert.True(CharacterControler2D.rocket);
 		Assert.Equal(annie.transform, plant.transform.parent);
@@ -343,9 +341,7 @@ public class WorldTests : Play
 		Host.Seconds(0.2f);
 		Assert.True(path.collider.isTrigger);
 
-		Input.SetButton("Jump", true);
-		Host.Seconds(0.7f);
-		Input.SetButton("Jump", false);
+		HoldJump(0.7f);
 		Assert.True(JumpShoot.shoot);
 		Assert.Equal(shooter.transform, block.transform.parent);
 		Assert.Equal("floating", shooter.tag);
