@@ -12,21 +12,16 @@ public static class Host
 	/// <summary>Height of the ground under Annie.</summary>
 	public static float ground;
 
-	/// <summary>Runs one frame, then the physics report on where it left Annie: ground and trigger contacts.</summary>
+	/// <summary>Gives Annie's controller the ground, runs one frame, then reports her trigger contacts.</summary>
 	public static void Frame()
 	{
-		Engine.Step();
 		GameObject annie = GameObject.FindWithTag("Player");
 		var controller = annie ? annie.GetComponent<CharacterController>() : null;
 		if (controller)
 		{
-			Vector3 p = annie.transform.position;
-			if (p.y < ground)
-			{
-				annie.transform.position = new Vector3(p.x, ground, p.z);
-			}
-			controller.isGrounded = p.y <= ground;
+			controller.ground = ground;
 		}
+		Engine.Step();
 		Contacts();
 	}
 

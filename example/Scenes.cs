@@ -202,7 +202,7 @@ public static class Scenes
 		selector.simplePad = Pad("SimplePad");
 		selector.noPad = NoPad();
 		selector.accelerometer = Engine.Prefab("Accelerometer");
-		Child(selector.accelerometer, Gui("Jump", 0.85f, 0.05f)).AddComponent<touch1>();
+		Child(selector.accelerometer, Jump());
 		Child(selector.accelerometer, Fire());
 		return selector;
 	}
@@ -222,13 +222,19 @@ public static class Scenes
 		stick.AddComponent<Joystick>();
 		if (name == "SimplePad")
 		{
-			GameObject jump = Child(pad, Gui("Jump", 0.85f, 0.05f));
-			jump.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, 60, 60);
-			jump.AddComponent<touch1>();
+			Child(pad, Jump());
 			Child(pad, Fire());
 			Child(pad, Button("Action", 1.2f, 0.6f)).AddComponent<buttonAction>();
 		}
 		return pad;
+	}
+
+	static GameObject Jump()
+	{
+		GameObject jump = Gui("Jump", 0.85f, 0.05f);
+		jump.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, 60, 60);
+		jump.AddComponent<touch1>();
+		return jump;
 	}
 
 	static GameObject Fire()

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: colliders, rigidbodies, the character controller, cameras and
 // Physics.Raycast against box and sphere bounds. Contacts are not simulated: the host delivers
-// OnTriggerEnter/Stay/Exit and OnCollisionEnter through SendMessage, and sets isGrounded.
+// OnTriggerEnter/Stay/Exit and OnCollisionEnter through SendMessage, and gives the ground height.
 using System;
 
 namespace UnityEngine
@@ -118,7 +118,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Moves by what it is given; the host reports the ground through isGrounded.</summary>
+	/// <summary>Moves by what it is given and stops at the ground, as Unity's stops at colliders; isGrounded tells whether that move met it.</summary>
 	public class CharacterController : Collider
 	{
 		public bool isGrounded;
@@ -127,9 +127,14 @@ namespace UnityEngine
 
 		public Vector3 center;
 
+		/// <summary>Height of the ground under the controller, which the host gives.</summary>
+		public float ground = float.NegativeInfinity;
+
 		public void Move(Vector3 motion)
 		{
-			transform.position += motion;
+			Vector3 p = transform.position + motion;
+			isGrounded = p.y <= ground;
+			transform.position = new Vector3(p.x, isGrounded ? ground : p.y, p.z);
 		}
 	}
 

@@ -59,9 +59,12 @@ public class PlayerTests : Play
 		Assert.Equal("Walk", annie.animation.current);
 	}
 
-	[Fact]
-	public void Tapping_the_jump_button_lifts_Annie_and_gravity_brings_her_down()
+	[Theory]
+	[InlineData(3)]
+	[InlineData(4)]
+	public void Tapping_the_jump_button_lifts_Annie_and_gravity_brings_her_down(int controls)
 	{
+		PlayerPrefs.SetInt("controls", controls);
 		GameObject annie = Annie();
 		Controls();
 
@@ -141,7 +144,7 @@ public class PlayerTests : Play
 	{
 		PlayerPrefs.SetInt("levelstatus", 9);
 		PlayerPrefs.SetInt("level", level);
-		Annie();
+		GameObject annie = Annie();
 		Controls();
 		GameObject fire = GameObject.Find("Fire");
 		Vector2 on = Host.On(fire);
@@ -156,8 +159,15 @@ public class PlayerTests : Play
 		Assert.Equal(wind ? "BladeButton" : "WaterButton", fire.GetComponent<GUITexture>().texture.name);
 
 		Host.Tap(on);
-		Host.Seconds(0.3f);
-		Assert.Equal(wind, (bool)GameObject.Find("Wind(Clone)"));
+		Host.Seconds(0.8f);
+		GameObject blade = GameObject.Find("Wind(Clone)");
+		Assert.Equal(wind, (bool)blade);
+		if (wind)
+		{
+			// She has stood for 2 s: the blade that follows her is let go at her height.
+			Assert.Null(blade.transform.parent);
+			Assert.Equal(annie.transform.position.y, blade.transform.position.y);
+		}
 	}
 
 	[Fact]
