@@ -188,6 +188,10 @@ public class moveDiveMirror : MonoBehaviour
 		yield return new WaitForSeconds (0.1f);		
 		// Waits 0.1 s so the persistent save object has moved to its stored position first.
 		transform.position = savedPlayerPosition.transform.position + new Vector3 (0, 0, 0);		
+		// As on land, for 2 s a respawn goes to the menu spawn point, after that to the in-game
+		// checkpoint.
+		yield return new WaitForSeconds (2);
+		fromMenu = false;
 	}
 	
 	IEnumerator Wind () {

@@ -553,7 +553,7 @@ public class WorldTests : Play
 	}
 
 	/// <summary>Annie as the underwater levels hold her, with her trailing "Trigger".</summary>
-	static GameObject Diver()
+	static GameObject Diver(float settle = 1.6f)
 	{
 		Scenes.Marker("savePos", 0);
 		Scenes.Marker("savePosIngame", 0);
@@ -573,8 +573,25 @@ public class WorldTests : Play
 		var trigger = new GameObject("Trigger") { tag = "Trigger" };
 		trigger.AddComponent<SphereCollider>().radius = 0.18f;
 		trigger.AddComponent<TriggerDive>().player = diver.transform;
-		Host.Seconds(1.6f);
+		Host.Seconds(settle);
 		return diver;
+	}
+
+	[Theory]
+	[InlineData(0.2f, 0)]
+	[InlineData(1.6f, 7.5f)]
+	public void A_diver_who_dies_after_the_first_2_s_comes_back_at_the_in_game_checkpoint(float dies, float x)
+	{
+		GameObject diver = Diver(dies);
+		Scenes.Gui("Health", 0, 0, true).AddComponent<AnnieHealth>();
+		// Where an in-game checkpoint further on has put its marker.
+		GameObject.FindWithTag("savePosIngame").transform.position = new Vector3(7.5f, 0.5f, -1);
+		AnnieHealth.health = 2;
+		CharacterControler2D.hitLeft = true;
+		Host.Seconds(0.1f);
+		Assert.True(CharacterControler2D.die);
+		Host.Seconds(1.6f);
+		Assert.Equal(x, diver.transform.position.x);
 	}
 
 	[Fact]
