@@ -21,7 +21,7 @@ public static class Program
 		Host.Tap("Continue(Clone)");
 		Say($"map's Continue with no saved game: {Shown("NoPlay")}");
 		Host.Tap("Back(Clone)");
-		Say($"map closed: {Shown("NewGame")}");
+		Say($"map closed: {Shown("NewGame")}, {Shown("SoundOn")}, map image {(GameObject.Find("MapImage(Clone)") ? "shown" : "gone")}");
 
 		Host.Tap("NewGame(Clone)", 2);
 		Say($"slide {GameObject.Find("SlideShow").guiTexture.texture}");

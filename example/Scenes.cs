@@ -68,12 +68,8 @@ public static class Scenes
 		info.sttings = Gui("Settings", 0, 0);
 		info.sttings.AddComponent<sttingsScale>();
 
-		GameObject helpBox = Gui("HelpBox", 0, 1);
-		GameObject close = Gui("CloseHelp", 0, 1);
-		close.AddComponent<quitHelp>();
-		close.transform.parent = helpBox.transform;
 		info.help1 = Gui("Help", 0, 0);
-		info.help1.AddComponent<help>().helpBox = helpBox;
+		info.help1.AddComponent<help>().helpBox = HelpBox();
 
 		GameObject creditsBox = Gui("Credits", 0, 1);
 		GameObject text = Engine.Prefab("CreditsText");
@@ -86,6 +82,14 @@ public static class Scenes
 		info.back = Gui("InfoBack", 0, 0);
 		info.back.AddComponent<back1>();
 		return info.gameObject;
+	}
+
+	/// <summary>A help box with its close button.</summary>
+	public static GameObject HelpBox()
+	{
+		GameObject helpBox = Gui("HelpBox", 0, 1);
+		Child(helpBox, Gui("CloseHelp", 0, 1)).AddComponent<quitHelp>();
+		return helpBox;
 	}
 
 	static void Intro()

@@ -52,6 +52,9 @@ public class continueMap : MonoBehaviour
 			mapP = (GameObject)UnityEngine.Object.Instantiate(map, new Vector3(0, 1, -9.4f), Quaternion.AngleAxis(180, Vector3.up));
 			backP = (GameObject)UnityEngine.Object.Instantiate(back, new Vector3(0.4f, 1.28f, -10), transform.rotation);
 			continue1P = (GameObject)UnityEngine.Object.Instantiate(continue1, new Vector3(0.04f, 0.52f, -10), transform.rotation);
+			// mainMenuMm destroys this button as the map opens, so the map's Continue closes the
+			// image with it.
+			((continueMm)continue1P.GetComponent(typeof(continueMm))).map = mapP;
 			solo = true;
 		}
 	}

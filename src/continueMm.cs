@@ -21,6 +21,11 @@ public class continueMm : MonoBehaviour
 	
 	private int level;
 	
+	/// <summary>
+	/// The map image that continueMap opened with this button; it closes with the map.
+	/// </summary>
+	public GameObject map;
+	
 	public continueMm()
 	{
 	}
@@ -67,8 +72,11 @@ public class continueMm : MonoBehaviour
 	public virtual IEnumerator QuitMap()
 	{
 		yield return new WaitForSeconds(0.01f);
-		// Closing the map hands the screen back to the main menu that continueMap hid.
+		// Closing the map hands the screen back to the main menu that continueMap hid; flipping
+		// audioSwich against SiAudio rebuilds the sound icon, as info1 does for the info menu.
 		info1.quitMm = false;
+		mainMenuMm.audioSwich = !mainMenuMm.SiAudio;
+		UnityEngine.Object.Destroy(map);
 		UnityEngine.Object.Destroy(gameObject);
 	}
 	

@@ -80,14 +80,15 @@ public class menu : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The wait runs under the restored time scale only after line 640, so this 0.1 s is stretched
-	/// while paused.
+	/// The wait is scaled by timeScale, so it lasts 0.1 s of real time while paused too. The help
+	/// box is told to close first, while its help button is still there to close it.
 	/// </summary>
 	IEnumerator QuitMainMenu () 
 	{
 		if (solo)
 		{
-			yield return new WaitForSeconds(0.1f);
+			quitHelp.vo = true;
+			yield return new WaitForSeconds(0.1f * Time.timeScale);
 			CharacterControler2D.isControllable = true;
 			CharacterControlerDive.isControllable = true;
 			

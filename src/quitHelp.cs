@@ -24,11 +24,11 @@ public class quitHelp : MonoBehaviour
 	
 	/// <summary>
 	/// Waits 0.2 s so the closing tap is not seen by buttons underneath, then raises the shared
-	/// close flag.
+	/// close flag. The wait is scaled by timeScale, so it lasts 0.2 s of real time while paused too.
 	/// </summary>
 	IEnumerator QuitHelp () 
 	{
-		yield return new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(0.2f * Time.timeScale);
 		vo = true;
 		Destroy(transform.gameObject);
 	}

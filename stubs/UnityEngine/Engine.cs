@@ -295,7 +295,9 @@ namespace UnityEngine
 				{
 					routine.done = true;
 				}
-				else if (frameCount > routine.frame && clock >= routine.wakeAt - 1E-05)
+				// The slack for rounding is scaled too, so a wait of a paused game's few scaled
+				// seconds still lasts its frames.
+				else if (frameCount > routine.frame && clock >= routine.wakeAt - 1E-05 * Time.timeScale)
 				{
 					Advance(routine);
 				}

@@ -175,10 +175,11 @@ public class FlowTests : Play
 	public void Closing_the_map_brings_the_main_menu_back()
 	{
 		Load("MainMenu");
+		Host.Tap("SoundOn(Clone)");
 		Host.Tap("Map(Clone)");
 		Host.Tap("Back(Clone)");
-		Assert.False(GameObject.Find("Continue(Clone)"));
-		Assert.True(GameObject.Find("NewGame(Clone)"));
+		Assert.False(GameObject.Find("Continue(Clone)") || GameObject.Find("MapImage(Clone)") || GameObject.Find("SoundOn(Clone)"));
+		Assert.True(GameObject.Find("NewGame(Clone)") && GameObject.Find("Map(Clone)") && GameObject.Find("Info(Clone)") && GameObject.Find("SoundOff(Clone)"));
 	}
 
 	[Fact]
@@ -231,7 +232,7 @@ public class FlowTests : Play
 		menu.continue1 = Scenes.Gui("Resume", 0, 0);
 		menu.continue1.AddComponent<continueSc>();
 		menu.help1 = Scenes.Gui("PauseHelp", 0, 0);
-		menu.help1.AddComponent<helpGame>().helpBox = Scenes.Gui("HelpBox", 0, 1);
+		menu.help1.AddComponent<helpGame>().helpBox = Scenes.HelpBox();
 	}
 
 	[Fact]
@@ -253,7 +254,27 @@ public class FlowTests : Play
 		Host.Tap("Resume(Clone)");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(menu.menuPaused);
-		Assert.False(GameObject.Find("Resume(Clone)"));
+		Assert.False(GameObject.Find("Resume(Clone)") || GameObject.Find("HelpBox(Clone)"));
+		Host.Seconds(0.5f);
+		Assert.True(annie.transform.position.x > 0.3f);
+	}
+
+	[Fact]
+	public void The_help_box_closes_while_paused_and_a_second_tap_on_pause_resumes()
+	{
+		GameObject annie = Annie();
+		PauseButton();
+		Host.Seconds(0.1f);
+		Host.Tap("Pause");
+		Host.Tap("PauseHelp(Clone)");
+		Host.Tap("CloseHelp");
+		Assert.False(GameObject.Find("HelpBox(Clone)"));
+		Assert.True(menu.menuPaused && GameObject.Find("Resume(Clone)"));
+
+		Host.Tap("Pause");
+		Assert.False(menu.menuPaused || GameObject.Find("Resume(Clone)"));
+		Assert.Equal(1, Time.timeScale);
+		Joystick.movementH = 1;
 		Host.Seconds(0.5f);
 		Assert.True(annie.transform.position.x > 0.3f);
 	}
