@@ -123,7 +123,7 @@ namespace UnityEngine
 			Broadcast("LateUpdate");
 			foreach (var entry in doomed.ToList())
 			{
-				if (entry.at <= clock + 1E-05)
+				if (Due(entry.at))
 				{
 					doomed.Remove(entry);
 					DestroyNow(entry.target);
@@ -295,15 +295,19 @@ namespace UnityEngine
 				{
 					routine.done = true;
 				}
-				// The slack for rounding is scaled too, so a wait of a paused game's few scaled
-				// seconds still lasts its frames.
-				else if (frameCount > routine.frame && clock >= routine.wakeAt - 1E-05 * Time.timeScale)
+				else if (frameCount > routine.frame && Due(routine.wakeAt))
 				{
 					Advance(routine);
 				}
 			}
 			routines.RemoveAll(r => r.done);
 		}
+
+		/// <summary>
+		/// Whether game time has reached that moment, within rounding. The slack is scaled like
+		/// the time, so a paused game's few scaled seconds still last their frames.
+		/// </summary>
+		static bool Due(double at) => clock >= at - 1E-05 * Time.timeScale;
 
 		internal static void ScheduleDestroy(Object target, float t)
 		{
