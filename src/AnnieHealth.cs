@@ -5,6 +5,7 @@ using System.Collections;
 public class AnnieHealth : MonoBehaviour {
 	private GUITexture gui;
 	private bool once;
+	private bool dying;
 	/// <summary>
 	/// Static, shared by every instance, and kept across scene loads until reset at 1.
 	/// </summary>
@@ -60,7 +61,7 @@ public class AnnieHealth : MonoBehaviour {
 		// width.
 		gui.pixelInset = new Rect(Screen.width * value7, Screen.height * value3, Screen.width * value2, Screen.width * value1);
 		// A new coroutine is started every physics step; only the health == 1 branch lasts longer
-		// than one frame.
+		// than one frame, and dying lets one death run it once.
 		StartCoroutine(Textures());
 	}
 
@@ -90,13 +91,15 @@ public class AnnieHealth : MonoBehaviour {
 			gui.guiTexture.texture = Part6;
 		if (health == 2)
 			gui.guiTexture.texture = Part7;
-		if (health == 1)
+		if (health == 1 && !dying)
 		{
+			dying = true;
 			gui.guiTexture.texture = Part8;
 			// Death is flagged at 1 health, not 0.
 			CharacterControler2D.die = true;
 			yield return new WaitForSeconds(1.5f);
 			health = 8;
+			dying = false;
 		}
 	}
 }

@@ -118,8 +118,8 @@ public class CameraController : MonoBehaviour
 			StartCoroutine(EndLevel());
 			} 
 		
-		// Timer starts again on every physics step while shaking holds, so several copies overlap.
-		if (GoodPollen.shaking)
+		// pollen is cleared while a Timer runs, so one shaking starts a single Timer.
+		if (GoodPollen.shaking && pollen)
 			StartCoroutine(Timer());
 		
 		if (floatingplant.floatActivate)
@@ -159,6 +159,7 @@ public class CameraController : MonoBehaviour
 	/// </summary>
 	public IEnumerator Timer()
 	{
+	pollen = false;
 	yield return new WaitForSeconds(0.4f);
 	target = GameObject.FindWithTag ("Pollen");
 	CharacterControler2D.isControllable = false;
@@ -166,6 +167,7 @@ public class CameraController : MonoBehaviour
 	target = GameObject.FindWithTag ("Player");
 	CharacterControler2D.isControllable = true;
 	GoodPollen.shaking = false;
+	pollen = true;
 	}
 	
 	public IEnumerator Floating()

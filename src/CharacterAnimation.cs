@@ -88,6 +88,7 @@ public class CharacterAnimation : MonoBehaviour
 		{
 			animation.Play("CannonStart", PlayMode.StopAll);
 			StartCoroutine(CannonSeq());
+			action = true;
 		}
 		if (Cannon.fire)
 		{

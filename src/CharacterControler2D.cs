@@ -103,6 +103,8 @@ public class CharacterControler2D : MonoBehaviour
 
 	private bool audioOnce;
 
+	private bool respawning;
+
 	private GameObject hitPart;
 
 	public GameObject HitPartObject;
@@ -183,7 +185,7 @@ public class CharacterControler2D : MonoBehaviour
 		{
 			PlayerSpeed = 1.1f;
 		}
-		if (die)
+		if (die && !respawning)
 		{
 			StartCoroutine(RRespawn());
 		}
@@ -470,6 +472,7 @@ public class CharacterControler2D : MonoBehaviour
 
 	public virtual IEnumerator RRespawn()
 	{
+		respawning = true;
 		isControllable = false;
 		ladder = false;
 		slow = false;
@@ -493,6 +496,7 @@ public class CharacterControler2D : MonoBehaviour
 		IntroGame.Intro = false;
 		isControllable = true;
 		die = false;
+		respawning = false;
 	}
 
 	public virtual IEnumerator InitialRespawn()

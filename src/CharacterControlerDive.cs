@@ -53,6 +53,8 @@ public class CharacterControlerDive : MonoBehaviour {
     GameObject hitPart;
     public GameObject HitPartObject;
     bool aniHit;
+    bool respawning;
+    bool winding;
     public static bool isControllable = true;
     public float smoothRotation = 0.02f;
 
@@ -121,9 +123,8 @@ public class CharacterControlerDive : MonoBehaviour {
         if (!bubbOnce)
             StartCoroutine(Bubbles());
 
-        // Restarted on every physics step while die is set, until the first run clears die after
-        // 1.5 s.
-        if (CharacterControler2D.die)
+        // Started once while die is set; the run clears die after 1.5 s.
+        if (CharacterControler2D.die && !respawning)
             StartCoroutine(RRespawn());
 
         if (CameraController.endLevel)
@@ -238,11 +239,14 @@ public class CharacterControlerDive : MonoBehaviour {
             CharacterControler2D.waterAction = false;   
         }
         
-        if (touch2.fire2 && !CharacterControler2D.windAction && isControllable)
+        // windAction is set only after the 0.4 s windup, so winding keeps a held button to one Wind.
+        if (touch2.fire2 && !CharacterControler2D.windAction && isControllable && !winding)
         {
+            winding = true;
             StartCoroutine(Wind());     
             yield return new WaitForSeconds(0.8f);
             CharacterControler2D.windAction = false;
+            winding = false;
            
         }
 
@@ -341,6 +345,7 @@ public class CharacterControlerDive : MonoBehaviour {
     /// <returns></returns>
     public IEnumerator RRespawn()
     {
+        respawning = true;
         InstantiateCarnivore.carnivoreEating = false;
         carnivore.fullMouth = false;
         isControllable = false;
@@ -353,6 +358,7 @@ public class CharacterControlerDive : MonoBehaviour {
         v = 0;
         isControllable = true;
         CharacterControler2D.die = false;
+        respawning = false;
     }
 
     /// <summary>

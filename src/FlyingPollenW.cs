@@ -73,12 +73,12 @@ public class FlyingPollenW : MonoBehaviour
 			var position4 = waypoint4.transform.position;
 			direction = position4 - transform.position;
 			
-			// At the last waypoint, emission stops and the direction is recomputed next frame, so
-			// speed comes from the remaining offset.
+			// At the last waypoint, emission stops and the zero direction stops the pollen there.
 			if (direction.magnitude < 0.1f) {
 				stopEmit = false;
 				particleEmitter.emit = false;
 				velocity = Vector3.zero;
+				direction = Vector3.zero;
 				ready = false;
 			}
 		}

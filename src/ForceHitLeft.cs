@@ -18,7 +18,9 @@ public class ForceHitLeft : MonoBehaviour
   public IEnumerator OnTriggerExit (Collider other)
   {
    if (other.gameObject.tag == "Trigger")
+   {
    yield return new WaitForSeconds(0.5f);
    forceHitLeft = false;
+   }
    }
 }

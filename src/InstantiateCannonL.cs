@@ -32,21 +32,24 @@ public void FixedUpdate () {
 	
 	
 	bool far = Vector3.Distance(transform.position, player.position) > vision;
-	// A new Timer starts every step while far, and each one destroys currentPlant after 2 seconds.
-	if (far) {
+	// Leaving starts one Timer, which destroys currentPlant after 2 seconds unless the player is back.
+	if (far && Inside) {
+		Inside = false;
 		StartCoroutine(Timer());
 	}
 }
 
 /// <summary>
-/// Returning within 2 seconds can still lose the new clone once a pending Timer fires.
+/// Returning within 2 seconds keeps the clone.
 /// </summary>
 public IEnumerator Timer(){
 	yield return new WaitForSeconds(2);
+	if(!Inside){
 	Destroy(currentPlant);
 	Inside = false;
 	clone = false;
 	gameObject.tag = "Untagged";
+	}
 }
 
 public void Clone(){

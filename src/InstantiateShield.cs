@@ -51,7 +51,7 @@ public class InstantiateShield : MonoBehaviour {
 			StartCoroutine (Timer ());
 		}
 
-		// A player death clears the plant and the timers' flags so it can respawn.
+		// A player death clears the plant, stops its timer and resets the flags so it can respawn.
 		if (CharacterControler2D.die)
 						ResetPlant ();
 	}
@@ -65,6 +65,7 @@ public class InstantiateShield : MonoBehaviour {
 	}
 
 	public virtual void ResetPlant () {
+		StopAllCoroutines();
 		Destroy(currentPlant);
 		wasOutside = true;
 		canDestroy = true;

@@ -18,8 +18,10 @@ public class IntroGame : MonoBehaviour {
         PlayerPrefs.SetInt("level",1);
         
         // A nonzero "Intro" pref means the intro was already seen, so this trigger removes itself.
-        if(PlayerPrefs.GetInt("Intro") != 0)
+        if(PlayerPrefs.GetInt("Intro") != 0) {
+            Intro = false;
             Destroy(gameObject);
+        }
 	}
     void Update() {
 

@@ -44,7 +44,8 @@ public class RocketPlant : MonoBehaviour
 		{
 			this.StartCoroutine_Auto(this.Flying());
 		}
-		if (CharacterControler2D.die || FlyingPlantFly.endFlying)
+		// Only the plant that the player opened ends, as the sea rocket plant does.
+		if ((CharacterControler2D.die || FlyingPlantFly.endFlying) && this.running)
 		{
 			this.Terminate();
 		}

@@ -97,11 +97,12 @@ public class SpikeGround : MonoBehaviour
 	{
 		if (this.running && !this.freeze)
 		{
+			// isNormal is set before the wait, so FixedUpdate starts no second Wait meanwhile.
+			this.isNormal = true;
 			yield return new WaitForSeconds(1);
 			yield return null;
 			base.animation.PlayQueued("idle", QueueMode.CompleteOthers);
 			this.running = false;
-			this.isNormal = true;
 		}
 	}
 

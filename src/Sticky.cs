@@ -25,18 +25,18 @@ public class Sticky : MonoBehaviour
 		if (other.gameObject.tag == "Trigger")
 		{
 			CharacterControler2D.slow = true;
+			// Panel and sound play for the player's Trigger only.
+			if (this.info)
+			{
+				this.StartCoroutine_Auto(this.Info());
+			}
+			base.audio.clip = this.StickyAudio;
+			base.audio.Play();
+			// Every entry starts its own timer, so an earlier one can clear slow while the player
+			// is still on it.
+			yield return new WaitForSeconds(this.timer);
+			CharacterControler2D.slow = false;
 		}
-		// Panel and sound play for any collider, not only the player's Trigger.
-		if (this.info)
-		{
-			this.StartCoroutine_Auto(this.Info());
-		}
-		base.audio.clip = this.StickyAudio;
-		base.audio.Play();
-		// Every entry starts its own timer, so an earlier one can clear slow while the player is
-		// still on it.
-		yield return new WaitForSeconds(this.timer);
-		CharacterControler2D.slow = false;
 	}
 
 	public virtual IEnumerator Info()

@@ -15,9 +15,9 @@ public class TopCamera : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// This tests for any Trigger-tagged object in the scene, not other. once stops repeated
-		// entries from stacking the offset.
-		if ((bool)GameObject.FindWithTag("Trigger") && !once)
+		// Only the player's Trigger moves the camera. once stops repeated entries from stacking
+		// the offset.
+		if (other.gameObject.tag == "Trigger" && !once)
 		{
 			CameraController.offsetY -= offset;
 			once = true;
@@ -26,7 +26,7 @@ public class TopCamera : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if ((bool)GameObject.FindWithTag("Trigger"))
+		if (other.gameObject.tag == "Trigger")
 		{
 			CameraController.offsetY = 0.79f;
 			once = false;

@@ -16,18 +16,20 @@ public class UWBulletMov : MonoBehaviour
     private bool right = true;
     private bool left = false;
     private GameObject Player;
+    private UWbullet hit;
 
     void Start () { 
 		
         Player = GameObject.FindWithTag("Player");
+        hit = (UWbullet) GetComponentInChildren(typeof(UWbullet));
 
-        // Clears knockback and hit flags shared by every bullet, so spawning a new bullet cancels
-        // any knockback still in progress.
+        // Clears the knockback flags shared by every bullet, so spawning a new bullet cancels any
+        // knockback still in progress, and this bullet's own hit flags.
         CharacterControler2D.hitLeft = false;
         CharacterControler2D.hitRight = false;
 
-        UWbullet.bulletHit = false;
-        UWbullet.blade = false;
+        hit.bulletHit = false;
+        hit.blade = false;
 	}
 
  	void Update () 
@@ -51,17 +53,16 @@ public class UWBulletMov : MonoBehaviour
         transform.LookAt(Player.transform.position);
         transform.Translate(Vector3.forward * Time.deltaTime * speed);
 
-        if (!UWbullet.bulletHit)
+        if (!hit.bulletHit)
         {
             // Starts a new lifetime coroutine on each frame; the earliest one to finish after live
             // seconds (3 by default) destroys the bullet.
             StartCoroutine(Explot());
         }
         
-        if(UWbullet.bulletHit || UWbullet.blade)
+        // The flags belong to this bullet; explo lets one hit start this once.
+        if((hit.bulletHit || hit.blade) && !explo)
         {
-            // The flags are static, so a hit on any bullet starts this on every bullet alive at
-            // that moment.
             StartCoroutine(HitDestroy());
         } 
 	}
@@ -76,13 +77,14 @@ public class UWBulletMov : MonoBehaviour
 
     IEnumerator HitDestroy ()
     {
+        explo = true;
         // A blade hit destroys the bullet without knocking the player back.
-        if(!UWbullet.blade)
+        if(!hit.blade)
         StartCoroutine(Hit());
 
         yield return new WaitForSeconds (0.05f);
-        UWbullet.blade = false;
-        UWbullet.bulletHit = false;
+        hit.blade = false;
+        hit.bulletHit = false;
         Destroy(gameObject, .15f);
         explosion = (GameObject) Instantiate(ExploPrefab, transform.position, transform.rotation);
     }

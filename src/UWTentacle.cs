@@ -56,9 +56,9 @@ public class UWTentacle : MonoBehaviour
     {
         var worldAttackPoint = transform.TransformPoint(attackPoint); 
 
-        // running stops any attack while eating; the attacking flag inside Attack stops the 1.2 s
-        // attack from starting again.
-        if (Annie != null && (Vector3.Distance(worldAttackPoint, Annie.transform.position) < attackRadius) && !eatingPollen && !running)
+        // running stops any attack while eating; the attacking flag stops the 1.2 s attack and its
+        // sound from starting again.
+        if (Annie != null && (Vector3.Distance(worldAttackPoint, Annie.transform.position) < attackRadius) && !eatingPollen && !running && !attacking)
         {
             StartCoroutine(Attack());
             audio.clip = AttackAudio;
@@ -75,9 +75,9 @@ public class UWTentacle : MonoBehaviour
         if (InstantiateCarnivore.carnivoreEating)
         PlayEating(); 
 
-        // When the carnivore stops eating, Regenerate restores the normal state on every frame
-        // while the tentacle is still eating.
-        if (!InstantiateCarnivore.carnivoreEating && eatingPollen)
+        // When the carnivore stops eating, Regenerate restores the normal state while the tentacle
+        // is still eating; regenerate keeps it to one run at a time.
+        if (!InstantiateCarnivore.carnivoreEating && eatingPollen && !regenerate)
         StartCoroutine(Regenerate());
 
 	}
@@ -136,6 +136,7 @@ public class UWTentacle : MonoBehaviour
 
     public IEnumerator Regenerate()
     {
+        regenerate = true;
         yield return new WaitForSeconds(0.5f);
         animation.CrossFade("Idle", 0.5f); 
         running = false;
@@ -146,6 +147,7 @@ public class UWTentacle : MonoBehaviour
         check = false; 
         safe = false;
         attacking = false;
+        regenerate = false;
     }
 
     public void PlayEating()

@@ -2,12 +2,12 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Bullet collider; it raises static hit flags that every UWBulletMov reads.
+/// Bullet collider; it raises the hit flags that its own bullet's UWBulletMov reads.
 /// </summary>
 public class UWbullet : MonoBehaviour 
 {
-    public static bool bulletHit;
-    public static bool blade;
+    public bool bulletHit;
+    public bool blade;
 
     public IEnumerator Start ()
     {

@@ -138,8 +138,12 @@ public class buttonAction : MonoBehaviour
 	public virtual IEnumerator Switch()
 	{
 		wait = true;
-		// buttonSelect only grows here. Values of 3 and above act like 1, and Fire resets it to 1.
+		// buttonSelect goes 1, 2, 3 and back to 2. 3 acts like 1, and Fire resets it to 1.
 		buttonSelect = buttonSelect + 1;
+		if (buttonSelect > 3)
+		{
+			buttonSelect = 2;
+		}
 		if (buttonSelect == 1 || (buttonSelect >= 3 && !buttonHelp.wp))
 		{
 			animation.Play("Blue");

@@ -82,8 +82,8 @@ Vector3 currentAwakePoint = transform.TransformPoint(awakePoint);
     	}
     }
 
-    // A new Attack coroutine starts every step the player stays in range while readyToAttack
-    // holds.
+    // An Attack coroutine starts when the player is in range while readyToAttack holds; Attack
+    // clears it until the plant is awake again.
     if(Vector3.Distance(currentAttackPoint,Annie.transform.position) < attackRadius && readyToAttack){
         StartCoroutine( Attack());
         audio.clip = AttackAudio;
@@ -118,12 +118,14 @@ public void awake(){
     }
 }
 /// <summary>
-/// The hit flag is set at once; awake runs again after 0.86 seconds so the plant can bite again.
+/// The hit flag is set at once and readyToAttack cleared; awake runs again after 0.86 seconds so
+/// the plant can bite again.
 /// </summary>
 public IEnumerator Attack ()
 {
 	if(readyToAttack && !regenerate){
 		attacking = true;
+		readyToAttack = false;
 		
 		animation.Play("Attack");
 		if(!lookRight)

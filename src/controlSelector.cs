@@ -47,7 +47,7 @@ public class controlSelector : MonoBehaviour
     {
         if (this.controls == 1)
         {
-            // Heights 321 to 329 match no band, so scheme 1 spawns nothing there. solo stops a
+            // Heights up to 320 take the first layout and 321 to 760 the second. solo stops a
             // second layout if this is called again.
             if (Screen.height <= 320 && !(this.solo))
             {
@@ -55,7 +55,7 @@ public class controlSelector : MonoBehaviour
                 UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
                 this.solo = true;
             }
-            if (Screen.height >= 330 && Screen.height <= 760 && !(this.solo))
+            if (Screen.height >= 321 && Screen.height <= 760 && !(this.solo))
             {
                 UnityEngine.Object.Instantiate(this.plus4, new Vector3((float) 0, (float) 0, (float) 0), this.transform.rotation);
                 UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);

@@ -31,11 +31,13 @@ public class infoBt : MonoBehaviour
 	
 	/// <summary>
 	/// Waits 0.2 s so the tap that opened the menu ends first, and clears any stale back flag so
-	/// the new menu is not closed at once.
+	/// the new menu is not closed at once. Of several taps, only the first opens it.
 	/// </summary>
 	IEnumerator Info1 () 
 	{
 		yield return new WaitForSeconds (0.2f);
+		if (solo)
+			yield break;
 		back1.quitSttgs = false;
 		info1P = (GameObject) Instantiate(info1, transform.position + new Vector3(0, 0, 2), transform.rotation);
 		solo = true;

@@ -59,9 +59,9 @@ public class jumpcontrol : MonoBehaviour {
                 }
             }
         }
-        // Compares the layer index with the mask bits, so the reset only runs when they happen to
-        // be equal.
-        if (Input.touchCount <= 0 && gameObject.layer == mask && !CharacterControlerDive.rocket) 
+        // With no finger down the jump flag and vertical movement reset, if this button's layer is
+        // in the mask; not on a ladder, where NoDpadControl keeps the vertical movement too.
+        if (Input.touchCount <= 0 && (mask.value & 1 << gameObject.layer) != 0 && !CharacterControlerDive.rocket && !CharacterControler2D.ladder) 
         {
             touch1.jump1 = false;
             Joystick.movementY = 0;

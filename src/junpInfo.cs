@@ -52,14 +52,14 @@ public class junpInfo : MonoBehaviour
                 yield return new WaitForSeconds(0.2f);
                 if (Screen.height <= 320)
                     shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, (float) 4), this.transform.rotation) as GameObject;
-                if (Screen.height >= 330 && Screen.height <= 760)
+                if (Screen.height >= 321 && Screen.height <= 760)
                     shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, (float) 4), this.transform.rotation) as GameObject;
             }
             if (!(this.afterWater))
             {
                 if (Screen.height <= 320)
                     shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, (float) 4), this.transform.rotation) as GameObject;
-                if (Screen.height >= 330 && Screen.height <= 760)
+                if (Screen.height >= 321 && Screen.height <= 760)
                     shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, (float) 4), this.transform.rotation) as GameObject;
             }
             yield return new WaitForSeconds(1.1f);

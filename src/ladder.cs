@@ -43,12 +43,13 @@ public class ladder : MonoBehaviour {
 	
 	public virtual IEnumerator Deploy () {
 		audio.clip = openingAudio;
+		// Set before the wait, so a held action starts one Deploy.
+		running = true;
 		yield return new WaitForSeconds(0.4f);
 		// Static, so one deployed ladder blocks every other ladder from deploying.
 		wasInside = true;
 		audio.Play();
 		animation.CrossFade("grow", 0.1f);
-		running = true;
 		CharacterControler2D.ladder = true;
 		// once guards against a second inner ladder if Deploy overlaps itself.
 		if (!once)

@@ -41,7 +41,8 @@ public class menu : MonoBehaviour
 	
 	void OnMouseDown () 
 	{
-		if (down == 1)
+		// As with a touch, a click is ignored while a help screen covers the buttons.
+		if (down == 1 && !HelpScroll.helpHere)
 		{
 			StartCoroutine(MainMenu());
 			down +=1;

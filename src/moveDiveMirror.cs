@@ -21,6 +21,7 @@ public class moveDiveMirror : MonoBehaviour
 	float	v;
 	
 	bool fromMenu;
+	bool respawning;
 	GameObject savedPlayerPosition;
 	GameObject savedPlayerPositionIngame;
 	
@@ -84,8 +85,8 @@ public class moveDiveMirror : MonoBehaviour
 	void FixedUpdate () {
 		
 		// These checks run every physics step while the flag stays set, so a new coroutine starts
-		// each step until the flag clears.
-		if (CharacterControler2D.die)		
+		// each step until the flag clears; respawning keeps the respawn to one.
+		if (CharacterControler2D.die && !respawning)		
 			StartCoroutine(RRespawn());
 		
 		if (CharacterControler2D.slow)
@@ -173,6 +174,7 @@ public class moveDiveMirror : MonoBehaviour
 	}
 	
 	IEnumerator RRespawn () {
+		respawning = true;
 		yield return new WaitForSeconds (1.5f);
 		h = 0;
 		v = 0;
@@ -180,6 +182,7 @@ public class moveDiveMirror : MonoBehaviour
 			transform.position = savedPlayerPositionIngame.transform.position;
 		else
 			transform.position = savedPlayerPosition.transform.position;
+		respawning = false;
 		
 		
 	}	

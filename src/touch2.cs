@@ -57,6 +57,8 @@ public class touch2 : MonoBehaviour
                     {
                         this.guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.4f);
                         this.buttonSelect = checked(this.buttonSelect + 1);
+                        if (this.buttonSelect > 3)
+                            this.buttonSelect = 2;
                     }
                 }
                 if (((int) touches[index].phase == (int) TouchPhase.Ended) && this.guiTexture.HitTest(touches[index].position) && this.bladeActive)
@@ -67,8 +69,8 @@ public class touch2 : MonoBehaviour
     }
     
     /// <summary>
-    /// buttonSelect goes 1 (water), 2 (blade), 3 (water again); Fire resets 3 to 1. Values above 3
-    /// change no texture.
+    /// buttonSelect goes 1 (water), 2 (blade), 3 (water again), then back to 2; Fire resets 3 to
+    /// 1.
     /// </summary>
     public virtual void Switch()
     {

@@ -51,6 +51,9 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
+		/// <summary>Ends every coroutine that this script runs.</summary>
+		public void StopAllCoroutines() => Engine.StopCoroutines(this);
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);

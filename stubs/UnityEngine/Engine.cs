@@ -262,6 +262,14 @@ namespace UnityEngine
 			return new Coroutine();
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			foreach (Routine routine in routines.Where(r => r.owner == owner))
+			{
+				routine.done = true;
+			}
+		}
+
 		static void Advance(Routine routine)
 		{
 			try

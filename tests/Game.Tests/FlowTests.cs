@@ -200,7 +200,10 @@ public class FlowTests : Play
 	public void Info_opens_its_menu_where_credits_and_help_open_and_close_and_back_returns()
 	{
 		Load("MainMenu");
+		// On a touch screen a tap also comes as a mouse click; it opens one menu.
+		GameObject.Find("Info(Clone)").SendMessage("OnMouseDown");
 		Host.Tap("Info(Clone)");
+		Assert.Single(Object.FindObjectsOfType(typeof(info1)));
 		Assert.False(GameObject.Find("NewGame(Clone)"));
 		Assert.True(GameObject.Find("Settings(Clone)") && GameObject.Find("InfoBackground(Clone)"));
 
@@ -277,6 +280,24 @@ public class FlowTests : Play
 		Joystick.movementH = 1;
 		Host.Seconds(0.5f);
 		Assert.True(annie.transform.position.x > 0.3f);
+	}
+
+	[Fact]
+	public void A_click_on_pause_under_the_credits_is_ignored_and_pause_opens_after()
+	{
+		Annie();
+		PauseButton();
+		GameObject credits = Scenes.Gui("Credits", 0, 1, true);
+		credits.AddComponent<credits>().texto = Engine.Prefab("CreditsText");
+		Host.Seconds(0.6f);
+		GameObject.Find("Pause").SendMessage("OnMouseDown");
+		Host.Seconds(0.3f);
+		Assert.True(CharacterControler2D.isControllable);
+
+		Host.Tap("Pause");
+		Assert.False(credits);
+		Host.Tap("Pause");
+		Assert.True(menu.menuPaused);
 	}
 
 	[Fact]

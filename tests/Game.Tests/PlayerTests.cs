@@ -168,6 +168,14 @@ public class PlayerTests : Play
 			Assert.Null(blade.transform.parent);
 			Assert.Equal(annie.transform.position.y, blade.transform.position.y);
 		}
+
+		// Two quick swipes go past the water and back to the blade.
+		for (int i = 0; i < 2; i++)
+		{
+			Input.touches = new[] { new Touch { position = on, deltaPosition = new Vector2(30, 0), phase = TouchPhase.Moved, tapCount = 2 } };
+			Host.Frame();
+		}
+		Assert.Equal(wind ? "BladeButton" : "WaterButton", fire.GetComponent<GUITexture>().texture.name);
 	}
 
 	[Fact]
@@ -245,6 +253,10 @@ public class PlayerTests : Play
 		Assert.Equal(1, annie.transform.position.x);
 		Assert.False(CharacterControler2D.die);
 		Assert.Equal(8, AnnieHealth.health);
+		// Respawned once, she walks on from there.
+		Joystick.movementH = 1;
+		Host.Seconds(0.5f);
+		Assert.True(annie.transform.position.x > 1.3f);
 	}
 
 	[Fact]
@@ -403,6 +415,10 @@ public class PlayerTests : Play
 		Assert.Equal(0.7f, mesh.renderer.material.color.b);
 		Host.Seconds(3.2f);
 		Assert.False(CharacterControler2D.hitLeft);
+
+		// Thawed, the spikes go on rising and lowering on their own time.
+		Host.Seconds(7);
+		Assert.Equal("Action", spikes.animation.current);
 	}
 
 	[Fact]

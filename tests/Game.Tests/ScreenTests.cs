@@ -21,10 +21,12 @@ public class ScreenTests : Play
 	[Theory]
 	[InlineData(0, 3, "SimplePad", "simplepad", "simplepad")]
 	[InlineData(1, 1, "Dpad", "dpad", "dpad")]
+	[InlineData(1, 1, "Dpad", "dpad", "dpad", 325)]
 	[InlineData(2, 2, "NoPad", "nodpad", "nopad")]
 	[InlineData(4, 4, "Accelerometer", "acelerometer", "accelerometer")]
-	public void The_saved_scheme_picks_its_pad_and_the_overlay_that_explains_it(int saved, int scheme, string pad, string texture, string pictureTexture)
+	public void The_saved_scheme_picks_its_pad_and_the_overlay_that_explains_it(int saved, int scheme, string pad, string texture, string pictureTexture, int height = 320)
 	{
+		Screen.height = height;
 		PlayerPrefs.SetInt("controls", saved);
 		Annie();
 		Scenes.Cameras();
@@ -111,6 +113,12 @@ public class ScreenTests : Play
 		Host.Touch(Host.On(GameObject.Find("JumpButton"), view), TouchPhase.Began);
 		Host.Frame();
 		Assert.True(touch1.jump1);
+		// The finger slides off the button and lifts over nothing.
+		Host.Touch(new Vector2(240, 300), TouchPhase.Ended);
+		Host.Frame();
+		Input.touches = new Touch[0];
+		Host.Frame();
+		Assert.False(touch1.jump1);
 	}
 
 	[Fact]
@@ -145,6 +153,16 @@ public class ScreenTests : Play
 		Assert.True(touch2.fire2);
 		Host.Seconds(0.3f);
 		Assert.True(GameObject.Find("Wind(Clone)"));
+
+		// Two more swipes go past the first weapon and back to the blade.
+		for (int i = 0; i < 2; i++)
+		{
+			Input.touches = new[] { new Touch { position = on, deltaPosition = new Vector2(-30, 0), phase = TouchPhase.Moved } };
+			Host.Frame();
+			Input.touches = new Touch[0];
+			Host.Seconds(0.4f);
+		}
+		Assert.Equal("Red", action.animation.current);
 	}
 
 	[Fact]
@@ -202,6 +220,7 @@ public class ScreenTests : Play
 	[Theory]
 	[InlineData(320, "JumpHint")]
 	[InlineData(640, "JumpHintLarge")]
+	[InlineData(325, "JumpHintLarge")]
 	public void The_jump_info_zone_shows_the_button_hint_for_the_screen_while_Annie_stays(int height, string hint)
 	{
 		Screen.height = height;
@@ -214,6 +233,21 @@ public class ScreenTests : Play
 		annie.transform.position = new Vector3(3, 0, 0);
 		Host.Seconds(2.2f);
 		Assert.False(GameObject.Find(hint + "(Clone)"));
+	}
+
+	[Theory]
+	[InlineData(325, "WaterHintLarge")]
+	[InlineData(768, "WaterHintTablet")]
+	public void The_water_info_zone_shows_the_hint_for_the_screen(int height, string hint)
+	{
+		Screen.height = height;
+		Annie();
+		var info = Zone<waterinfo>("WaterInfo", 0).GetComponent<waterinfo>();
+		info.shake = Engine.Prefab("WaterHint");
+		info.shakeIP4 = Engine.Prefab("WaterHintLarge");
+		info.shakeIpad = Engine.Prefab("WaterHintTablet");
+		Host.Seconds(0.1f);
+		Assert.True(GameObject.Find(hint + "(Clone)"));
 	}
 
 	[Fact]

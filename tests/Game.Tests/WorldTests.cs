@@ -34,7 +34,9 @@ public class WorldTests : Play
 	{
 		GameObject annie = Annie(-2);
 		MainCamera();
-		Zone<TopCamera>("LowCeiling", 0);
+		GameObject ceiling = Zone<TopCamera>("LowCeiling", 0);
+		Blade(ceiling);
+		Assert.Equal(0.79f, CameraController.offsetY);
 		annie.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.Equal(0.49f, CameraController.offsetY, 5);
@@ -77,6 +79,10 @@ public class WorldTests : Play
 		Assert.False(GoodPollen.shaking);
 		Host.Seconds(3);
 		Assert.InRange(camera.transform.position.x, -0.1f, 0.2f);
+		// A second shaking locks the input for its own time.
+		GoodPollen.shaking = true;
+		Host.Seconds(1);
+		Assert.False(CharacterControler2D.isControllable);
 
 		var floater = new GameObject("Floater") { tag = "floating" };
 		floater.transform.position = new Vector3(-3, 0, 0);
@@ -197,6 +203,9 @@ public class WorldTests : Play
 		Host.Frame();
 		Assert.True(CharacterControler2D.hitLeft);
 		Assert.Equal("Attack", mouth.animation.current);
+		// Annie still near: one bite plays on.
+		Host.Seconds(0.1f);
+		Assert.True(mouth.animation["Attack"].time > 0.05f);
 
 		annie.transform.position = new Vector3(-2, 0, 0);
 		Host.Seconds(1.2f);
@@ -216,6 +225,10 @@ public class WorldTests : Play
 		cannons.transform.position = new Vector3(3, 0, 0);
 		cannons.vision = 1;
 		cannons.plantPrefab = Engine.Prefab("CannonPlant");
+		var cannonsL = new GameObject("CannonSpawnerL").AddComponent<InstantiateCannonL>();
+		cannonsL.transform.position = new Vector3(3, 0, 0);
+		cannonsL.vision = 1;
+		cannonsL.plantPrefab = Engine.Prefab("CannonPlantL");
 		var pieces = new GameObject("GemSpawner").AddComponent<InstantiateSmallGemPiece>();
 		pieces.transform.position = new Vector3(3, 0, 0);
 		pieces.vision = 1;
@@ -237,6 +250,17 @@ public class WorldTests : Play
 		Assert.False(GameObject.Find("CannonPlant(Clone)"));
 		Assert.Equal("Untagged", cannons.tag);
 		Assert.True(GameObject.Find("GemPiece(Clone)"));
+
+		// Back within 2 s, Annie finds the same cannon plants.
+		annie.transform.position = new Vector3(2.5f, 0, 0);
+		Host.Frame();
+		GameObject cannon = GameObject.Find("CannonPlant(Clone)");
+		GameObject cannonL = GameObject.Find("CannonPlantL(Clone)");
+		annie.transform.position = Vector3.zero;
+		Host.Seconds(1);
+		annie.transform.position = new Vector3(2.5f, 0, 0);
+		Host.Seconds(1.5f);
+		Assert.True(cannon && cannonL);
 	}
 
 	[Fact]
@@ -273,6 +297,9 @@ public class WorldTests : Play
 	public void Annie_rides_the_rocket_plant_she_jumps_on_until_the_exit_zone()
 	{
 		GameObject annie = Annie(0.6f);
+		// Another plant, not opened, that the end of the flight leaves alone.
+		GameObject spare = Zone<RocketPlant>("SpareRocketPlant", 10);
+		spare.GetComponent<RocketPlant>().ExploPrefab = Engine.Prefab("Puff");
 		GameObject plant = Zone<RocketPlant>("RocketPlant", 0, 2);
 		plant.transform.position = new Vector3(0, 0.2f, 1);
 		plant.GetComponent<RocketPlant>().ExploPrefab = Engine.Prefab("Puff");
@@ -298,6 +325,7 @@ public class WorldTests : Play
 		Host.Seconds(3);
 		Assert.False(CharacterControler2D.rocket);
 		Assert.False(plant);
+		Assert.True(spare);
 		Assert.Equal(1, annie.transform.localScale.x);
 		Assert.False(flame.particleEmitter.emit);
 	}
@@ -361,6 +389,13 @@ public class WorldTests : Play
 		var spawner = new GameObject("PollenSpawner").AddComponent<InstantiatePollen>();
 		spawner.vision = 3;
 		spawner.pollen = Engine.Prefab("Pollen");
+		spawner.pollen.AddComponent<Rigidbody>();
+		spawner.pollen.AddComponent<ParticleEmitter>();
+		spawner.pollen.AddComponent<FlyingPollenW>().speed = 0.7f;
+		for (int i = 1; i <= 4; i++)
+		{
+			Scenes.Marker("Waypoint" + i, 0.2f * i);
+		}
 		Water();
 		Host.Seconds(1.5f);
 		Assert.True(GoodPollen.readyToShake);
@@ -374,7 +409,12 @@ public class WorldTests : Play
 		Assert.True(GoodPollen.shaking);
 		Assert.Equal("Shake", plant.animation.current);
 		Host.Seconds(0.5f);
-		Assert.Equal("Pollen", GameObject.Find("Pollen(Clone)").tag);
+		GameObject pollen = GameObject.Find("Pollen(Clone)");
+		Assert.Equal("Pollen", pollen.tag);
+		// It flies its waypoints and stops at the last one.
+		Host.Seconds(2);
+		Assert.Equal(Vector3.zero, pollen.rigidbody.velocity);
+		Assert.InRange(pollen.transform.position.x, 0.7f, 0.9f);
 	}
 
 	[Fact]
@@ -393,6 +433,26 @@ public class WorldTests : Play
 		Host.Seconds(0.2f);
 		Assert.False(CharacterControler2D.shield);
 		Assert.False(glow.particleEmitter.emit);
+	}
+
+	[Fact]
+	public void A_shield_plant_taken_again_after_a_death_stays_its_15_s()
+	{
+		Annie();
+		var spawner = new GameObject("ShieldSpawner").AddComponent<InstantiateShield>();
+		spawner.vision = 1;
+		spawner.plantPrefab = Engine.Prefab("ShieldPlant");
+		Host.Frame();
+		CharacterControler2D.shield = true;
+		Host.Seconds(5);
+		CharacterControler2D.die = true;
+		Host.Seconds(2);
+		GameObject plant = GameObject.Find("ShieldPlant(Clone)");
+		CharacterControler2D.shield = true;
+		Host.Seconds(10);
+		Assert.True(plant);
+		Host.Seconds(5.1f);
+		Assert.False(plant);
 	}
 
 	[Fact]
@@ -592,6 +652,10 @@ public class WorldTests : Play
 		Assert.True(CharacterControler2D.die);
 		Host.Seconds(1.6f);
 		Assert.Equal(x, diver.transform.position.x);
+		// Respawned once, she swims on from there.
+		Joystick.movementH = 1;
+		Host.Seconds(0.5f);
+		Assert.InRange(diver.transform.position.x, x + 0.3f, x + 0.7f);
 	}
 
 	[Fact]
@@ -614,6 +678,28 @@ public class WorldTests : Play
 		Host.Seconds(0.6f);
 		Assert.True(GameObject.Find("Water(Clone)"));
 		Assert.True(CharacterControler2D.action);
+	}
+
+	[Fact]
+	public void A_held_blade_button_swings_the_divers_blade_once()
+	{
+		PlayerPrefs.SetInt("controls", 1);
+		PlayerPrefs.SetInt("level", 7);
+		GameObject diver = Diver();
+		Controls();
+		Vector2 on = Host.On(GameObject.Find("Action"), GameObject.FindWithTag("MyCamera").camera);
+		Input.touches = new[] { new Touch { position = on, deltaPosition = new Vector2(-30, 0), phase = TouchPhase.Moved } };
+		Host.Frame();
+		Input.touches = new Touch[0];
+		Host.Seconds(0.4f);
+
+		Host.Touch(on, TouchPhase.Began);
+		Host.Frame();
+		Host.Touch(on, TouchPhase.Stationary);
+		Host.Seconds(0.3f);
+		Assert.True(diver.animation["Action"].time > 0.3f);
+		Host.Seconds(0.2f);
+		Assert.True(GameObject.Find("WindRight(Clone)"));
 	}
 
 	[Fact]
@@ -679,8 +765,11 @@ public class WorldTests : Play
 		shot.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 4);
 		shot.AddComponent<Animation>();
 		shot.AddComponent<UWbullet>();
-		shot.AddComponent<UWBulletMov>().ExploPrefab = Engine.Prefab("Burst");
-		Object.Instantiate(shot, new Vector3(1, 1, 1), Quaternion.identity);
+		GameObject burst = Engine.Prefab("Burst");
+		burst.AddComponent<ParticleEmitter>();
+		shot.AddComponent<UWBulletMov>().ExploPrefab = burst;
+		var near = (GameObject)Object.Instantiate(shot, new Vector3(1, 1, 1), Quaternion.identity);
+		var far = (GameObject)Object.Instantiate(shot, new Vector3(-2, 2, 1), Quaternion.identity);
 		float x = diver.transform.position.x;
 		bool hit = false;
 		for (int i = 0; i < 150 && !hit; i++)
@@ -691,8 +780,10 @@ public class WorldTests : Play
 		Assert.True(hit);
 		Host.Seconds(0.3f);
 		Assert.True(diver.transform.position.x < x);
-		Assert.False(GameObject.Find("SeaBullet(Clone)"));
-		Assert.True(GameObject.Find("Burst(Clone)"));
+		Assert.False(near);
+		// The hit bursts that bullet once; the other flies on.
+		Assert.Single(Object.FindObjectsOfType(typeof(ParticleEmitter)));
+		Assert.True(far);
 	}
 
 	[Fact]
