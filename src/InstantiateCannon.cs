@@ -49,7 +49,6 @@ public IEnumerator Timer(){
 	yield return new WaitForSeconds(2);
 	if(!Inside){
 	Destroy(currentPlant);
-	Inside = false;
 	clone = false;
 	gameObject.tag = "Untagged";
 	}
