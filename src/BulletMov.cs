@@ -49,10 +49,10 @@ public class BulletMov : MonoBehaviour
     
     public virtual IEnumerator Explot()
     {
-        yield return new WaitForSeconds((float) live);
+        yield return new WaitForSeconds(live);
         UnityEngine.Object.Destroy(this.gameObject);
         // Destroy takes effect at frame end, so the position is still readable for the explosion.
-        explosion = (GameObject) UnityEngine.Object.Instantiate(this.ExploPrefab, this.transform.position, this.transform.rotation) as GameObject;
+        explosion = (GameObject) UnityEngine.Object.Instantiate(this.ExploPrefab, this.transform.position, this.transform.rotation);
     }
     
     public virtual IEnumerator HitDestroy()
@@ -61,6 +61,6 @@ public class BulletMov : MonoBehaviour
         // Clears the shared blade flag so later bullets are not destroyed at once.
         bullet.blade = false;
         UnityEngine.Object.Destroy(this.gameObject);
-        explosion = (GameObject) UnityEngine.Object.Instantiate(this.ExploPrefab, this.transform.position, this.transform.rotation) as GameObject;
+        explosion = (GameObject) UnityEngine.Object.Instantiate(this.ExploPrefab, this.transform.position, this.transform.rotation);
     }
 }

@@ -30,7 +30,7 @@ public class Cannon : MonoBehaviour
         if (Input.GetButton("Fire1") && this.running && CharacterControler2D.cannon)
             StartCoroutine(Shoot());
         if (fire)
-            player.transform.position = player.transform.position + (new Vector3(CannonExit.powerX, CannonExit.powerY, (float) 0) * Time.deltaTime);
+            player.transform.position = player.transform.position + (new Vector3(CannonExit.powerX, CannonExit.powerY, 0) * Time.deltaTime);
     }
     
     public virtual void OnTriggerEnter(Collider other)
@@ -49,15 +49,15 @@ public class Cannon : MonoBehaviour
         CharacterControler2D.isControllable = false;
         CharacterControler2D.cannon = true;
         CharacterControler2D.verticalSpeed = 0;
-        this.player.transform.position = this.transform.position + new Vector3((float) 0, 0.1f, (float) 0);
-        this.player.transform.rotation = Quaternion.AngleAxis((float) 90, Vector3.up);
-        this.player.transform.localScale = new Vector3((float) 1, (float) 1, (float) 1);
+        this.player.transform.position = this.transform.position + new Vector3(0, 0.1f, 0);
+        this.player.transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
+        this.player.transform.localScale = new Vector3(1, 1, 1);
         this.audio.clip = EatingAudio;
         this.audio.Play();
         this.animation.CrossFade("Activate", 0.1f);
         yield return new WaitForSeconds(1.11f);
         this.animation.PlayQueued("AngleShooter", QueueMode.CompleteOthers);
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         this.running = true;
     }
     

@@ -20,15 +20,15 @@ public class CannonExit : MonoBehaviour
             if (this.leftCannon)
             {
                 powerXLeft = this.cannonPowerX;
-                powerX = (float) 0;
-                powerY = (float) 0;
+                powerX = 0;
+                powerY = 0;
                 powerYLeft = this.cannonPowerY;
             }
             else
             {
                 powerX = this.cannonPowerX;
-                powerYLeft = (float) 0;
-                powerXLeft = (float) 0;
+                powerYLeft = 0;
+                powerXLeft = 0;
                 powerY = this.cannonPowerY;
             }
     }

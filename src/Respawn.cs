@@ -65,8 +65,8 @@ public class Respawn : MonoBehaviour
 		if (!solo && !inGame)
 		{
 			yield return new WaitForSeconds(0.1f);
-			shakeP = (GameObject)UnityEngine.Object.Instantiate(this.shake, new Vector3((float)Screen.width * 0.0008f, (float)Screen.height * 0.002f, (float)4), transform.rotation);
-			UnityEngine.Object.Destroy(shakeP, (float)2);
+			shakeP = (GameObject)UnityEngine.Object.Instantiate(this.shake, new Vector3(Screen.width * 0.0008f, Screen.height * 0.002f, 4), transform.rotation);
+			UnityEngine.Object.Destroy(shakeP, 2);
 			solo = true;
 		}
 	}

@@ -55,7 +55,7 @@ public class SlideShowIntro : MonoBehaviour
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
 		// The inset is the full screen size, shifted down by its own height so it lines up with
 		// this object's position.
-		gui.pixelInset = new Rect(0, 0 - Screen.height, (float)Screen.width, (float)Screen.height);
+		gui.pixelInset = new Rect(0, 0 - Screen.height, Screen.width, Screen.height);
 		// A short wait before the first sound plays.
 		yield return new WaitForSeconds(0.05f);
 		audio.PlayOneShot(im1Audio);
@@ -86,22 +86,22 @@ public class SlideShowIntro : MonoBehaviour
 	{
 		if (!solo)
 		{
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture2;
 			solo = true;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture3;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture4;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture5;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture6;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture7;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture8;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			StartCoroutine_Auto(LoadL1());
 		}
 		yield break;

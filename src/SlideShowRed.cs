@@ -26,7 +26,7 @@ public class SlideShowRed : MonoBehaviour
 	public virtual void Start()
 	{
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
-		gui.pixelInset = new Rect(0, 0 - Screen.height, (float)Screen.width, (float)Screen.height);
+		gui.pixelInset = new Rect(0, 0 - Screen.height, Screen.width, Screen.height);
 	}
 	/// <summary>
 	/// A new SlideShow coroutine starts every frame until solo is set after the first wait.
@@ -39,21 +39,21 @@ public class SlideShowRed : MonoBehaviour
 	{
 		if (!solo)
 		{
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture2;
 			solo = true;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture3;
 			// When large is false, LoadL loads the next level one timeSlide after picture3, so the
 			// later pictures may never show.
 			if (!large) StartCoroutine_Auto(LoadL());
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture4;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture5;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			gui.guiTexture.texture = picture6;
-			yield return new WaitForSeconds((float)timeSlide);
+			yield return new WaitForSeconds(timeSlide);
 			// Exactly one of these two loaders runs. Both end in MainMenu.
 			if (endGame) StartCoroutine_Auto(LoadEnd());
 			if (!endGame) StartCoroutine_Auto(LoadL1());
@@ -65,7 +65,7 @@ public class SlideShowRed : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LoadL()
 	{
-		yield return new WaitForSeconds((float)timeSlide);
+		yield return new WaitForSeconds(timeSlide);
 		gui.guiTexture.texture = load;
 		// The loading picture is set just before the synchronous scene load.
 		if (!greenC) Application.LoadLevel("Level02-1");
@@ -73,13 +73,13 @@ public class SlideShowRed : MonoBehaviour
 	}
 	public virtual IEnumerator LoadL1()
 	{
-		yield return new WaitForSeconds((float)timeSlide);
+		yield return new WaitForSeconds(timeSlide);
 		gui.guiTexture.texture = load;
 		Application.LoadLevel("MainMenu");
 	}
 	public virtual IEnumerator LoadEnd()
 	{
-		yield return new WaitForSeconds((float)timeSlide);
+		yield return new WaitForSeconds(timeSlide);
 		gui.guiTexture.texture = load;
 		Application.LoadLevel("MainMenu");
 	}

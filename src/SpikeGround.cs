@@ -72,7 +72,7 @@ public class SpikeGround : MonoBehaviour
 		}
 		Vector3 j = base.transform.TransformPoint(this.hitPoint);
 		// Distance is measured from the transformed hitPoint to the player, not from the collider.
-		if (!((double)Vector3.Distance(j, this.Annie.transform.position) >= (double)this.hitRadius) && this.running)
+		if (!(Vector3.Distance(j, this.Annie.transform.position) >= this.hitRadius) && this.running)
 		{
 			this.Hit();
 		}

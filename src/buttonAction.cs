@@ -55,7 +55,7 @@ public class buttonAction : MonoBehaviour
 			bladeActive = true;
 		}
 		myCamera = GameObject.FindWithTag("MyCamera");
-		cam = (object)(Camera)myCamera.GetComponent(typeof(Camera)) as Camera;
+		cam = myCamera.GetComponent(typeof(Camera)) as Camera;
 		// Parented to the camera so the button stays on screen. z is then set to -1.5.
 		transform.parent = myCamera.transform;
 		float h = -1.5f;
@@ -71,11 +71,11 @@ public class buttonAction : MonoBehaviour
 		Touch[] array = Input.touches;
 		int index = 0;
 		Touch[] array2 = array;
-		for (int num = ((Array)array2).Length; index < num; index++)
+		for (int num = array2.Length; index < num; index++)
 		{
 			Ray ray = cam.ScreenPointToRay(array2[index].position);
 			RaycastHit hitInfo = default(RaycastHit);
-			if (Physics.Raycast(ray, out hitInfo, (float)100, mask.value))
+			if (Physics.Raycast(ray, out hitInfo, 100, mask.value))
 			{
 				// Fire needs a touch that begins on this button's own collider.
 				if (array2[index].phase == TouchPhase.Began && hitInfo.collider.gameObject == gameObject)
@@ -86,9 +86,9 @@ public class buttonAction : MonoBehaviour
 				// blocks a second switch for 0.3 seconds.
 				if (array2[index].phase == TouchPhase.Moved && bladeActive)
 				{
-					if (!(array2[index].deltaPosition.x >= (float)swipeT))
+					if (!(array2[index].deltaPosition.x >= swipeT))
 					{
-						if (!(array2[index].deltaPosition.x <= (float)(0 - swipeT)))
+						if (!(array2[index].deltaPosition.x <= 0 - swipeT))
 						{
 							continue;
 						}

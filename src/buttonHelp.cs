@@ -65,7 +65,7 @@ public class buttonHelp : MonoBehaviour
 		if (other.gameObject.tag == "Trigger" && wallbreaker && CharacterControler2D.action)
 		{
 			yield return new WaitForSeconds(0.2f);
-			UnityEngine.Object.Destroy(hitHelp, (float)4);
+			UnityEngine.Object.Destroy(hitHelp, 4);
 		}
 		// A cannon jump spawns AnnieHelp at most once every 6 seconds, and each copy is destroyed
 		// after 4.
@@ -73,7 +73,7 @@ public class buttonHelp : MonoBehaviour
 		{
 			solo = true;
 			hitHelp = UnityEngine.Object.Instantiate(AnnieHelp, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-			UnityEngine.Object.Destroy(hitHelp, (float)4);
+			UnityEngine.Object.Destroy(hitHelp, 4);
 			yield return new WaitForSeconds(6);
 			solo = false;
 		}
@@ -99,14 +99,14 @@ public class buttonHelp : MonoBehaviour
 			// A first-gem hint removes itself 4 seconds after triggering.
 			if (firstGem)
 			{
-				UnityEngine.Object.Destroy(gameObject, (float)4);
+				UnityEngine.Object.Destroy(gameObject, 4);
 				wp = true;
 			}
 			// After a level change has been flagged, AnnieHelp is no longer spawned.
 			if (activateHelp && !levelchange)
 			{
 				hitHelp = UnityEngine.Object.Instantiate(AnnieHelp, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-				UnityEngine.Object.Destroy(hitHelp, (float)4);
+				UnityEngine.Object.Destroy(hitHelp, 4);
 			}
 			solo = true;
 			yield return new WaitForSeconds(1);
@@ -124,7 +124,7 @@ public class buttonHelp : MonoBehaviour
 		// Carnivour hints disappear 4 seconds after GoodPollen.shaking is set.
 		if (GoodPollen.shaking && carnivour)
 		{
-			UnityEngine.Object.Destroy(gameObject, (float)4);
+			UnityEngine.Object.Destroy(gameObject, 4);
 		}
 	}
 

@@ -33,7 +33,7 @@ public class buttonJump : MonoBehaviour
         else
             this.enabled = true;
         myCamera = GameObject.FindWithTag("MyCamera");
-        cam = (Camera) myCamera.GetComponent(typeof(Camera)) as Camera;
+        cam = myCamera.GetComponent(typeof(Camera)) as Camera;
         // Parenting to the camera keeps the button fixed on screen while the camera scrolls.
         this.transform.parent = myCamera.transform;
     }
@@ -41,21 +41,21 @@ public class buttonJump : MonoBehaviour
     public virtual void Update()
     {
         // With no actionObject assigned, touches are ignored entirely.
-        if ((bool) this.actionObject)
+        if (this.actionObject)
         {
             Ray touchToWorld;
             RaycastHit hit;
             int index = 0;
             Touch[] touches = Input.touches;
-            for (int length = ((Array) touches).Length; index < length; ++index)
+            for (int length = touches.Length; index < length; ++index)
             {
                 touchToWorld = cam.ScreenPointToRay(touches[index].position);
                 hit = new RaycastHit();
                 // Only a touch that begins on actionObject within 100 units of the camera starts a
                 // jump; a finger sliding onto it does not.
-                if (((int) touches[index].phase == (int) TouchPhase.Began) && Physics.Raycast(touchToWorld, out hit, (float) 100) && ((GameObject) hit.collider.gameObject == (UnityEngine.Object) this.actionObject))
+                if ((touches[index].phase == TouchPhase.Began) && Physics.Raycast(touchToWorld, out hit, 100) && (hit.collider.gameObject == this.actionObject))
                     StartCoroutine(Jump());
-                if (((int) touches[index].phase == (int) TouchPhase.Ended) && Physics.Raycast(touchToWorld, out hit, (float) 100) && ((GameObject) hit.collider.gameObject == (UnityEngine.Object) this.actionObject))
+                if ((touches[index].phase == TouchPhase.Ended) && Physics.Raycast(touchToWorld, out hit, 100) && (hit.collider.gameObject == this.actionObject))
                     this.animation.Play("Blue");
             }
         }

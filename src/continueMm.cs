@@ -53,7 +53,7 @@ public class continueMm : MonoBehaviour
 			for (int i = 0; i < Input.touchCount; i = i + 1)
 			{
 				Touch touch = Input.touches[i];
-				if (touch.phase == TouchPhase.Began && guiTexture.HitTest((Vector3)touch.position))
+				if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 				{
 					StartCoroutine_Auto(Continue());
 				}
@@ -119,7 +119,7 @@ public class continueMm : MonoBehaviour
 		{
 			noplayP = (GameObject)UnityEngine.Object.Instantiate(noplay, transform.position + new Vector3(0, 0, 3), transform.rotation);
 			solo = true;
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2);
 			UnityEngine.Object.Destroy(noplayP);
 			solo = false;
 		}

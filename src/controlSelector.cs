@@ -51,28 +51,28 @@ public class controlSelector : MonoBehaviour
             // second layout if this is called again.
             if (Screen.height <= 320 && !(this.solo))
             {
-                UnityEngine.Object.Instantiate(this.normal3g, new Vector3((float) 0, (float) 0, (float) 0), this.transform.rotation);
-                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.normal3g, new Vector3(0, 0, 0), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
                 this.solo = true;
             }
             if (Screen.height >= 321 && Screen.height <= 760 && !(this.solo))
             {
-                UnityEngine.Object.Instantiate(this.plus4, new Vector3((float) 0, (float) 0, (float) 0), this.transform.rotation);
-                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.plus4, new Vector3(0, 0, 0), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
                 this.solo = true;
             }
             if (Screen.height >= 761 && !(this.solo))
             {
-                UnityEngine.Object.Instantiate(this.iPad, new Vector3((float) 0, (float) 0, (float) 0), this.transform.rotation);
-                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.iPad, new Vector3(0, 0, 0), this.transform.rotation);
+                UnityEngine.Object.Instantiate(this.buttons, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
                 this.solo = true;
             }
         }
         if (this.controls == 2)
-            UnityEngine.Object.Instantiate(this.noPad, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+            UnityEngine.Object.Instantiate(this.noPad, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
         if (this.controls == 3)
-            UnityEngine.Object.Instantiate(this.simplePad, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+            UnityEngine.Object.Instantiate(this.simplePad, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
         if (this.controls == 4)
-            UnityEngine.Object.Instantiate(this.accelerometer, pointCam.transform.position + new Vector3((float) 0, (float) 0, (float) 3), this.transform.rotation);
+            UnityEngine.Object.Instantiate(this.accelerometer, pointCam.transform.position + new Vector3(0, 0, 3), this.transform.rotation);
     }
 }

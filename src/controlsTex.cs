@@ -30,7 +30,7 @@ public class controlsTex : MonoBehaviour
 		// The z value of 20 sets draw order among GUITextures.
 		transform.position = new Vector3(0, 1, 20);
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
-		gui.pixelInset = new Rect(0, 0 - Screen.height, (float)Screen.width, (float)Screen.height);
+		gui.pixelInset = new Rect(0, 0 - Screen.height, Screen.width, Screen.height);
 	}
 	
 	/// <summary>

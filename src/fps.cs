@@ -18,7 +18,7 @@ public class fps : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        if (!((UnityEngine.Object) this.guiText))
+        if (!this.guiText)
         {
             print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;
@@ -36,11 +36,11 @@ public class fps : MonoBehaviour
         this.frames = checked(this.frames + 1);
         // Every 0.5 s shows the average, e.g. 30 frames summing 1800 gives "60.00", then starts a
         // fresh window.
-        if (!((double) this.timeleft > 0))
+        if (!(this.timeleft > 0))
         {
-            this.guiText.text = RuntimeServices.op_Addition("", (accum / (float) this.frames).ToString("f2"));
+            this.guiText.text = RuntimeServices.op_Addition("", (accum / this.frames).ToString("f2"));
             this.timeleft = this.updateInterval;
-            this.accum = (float) 0;
+            this.accum = 0;
             this.frames = 0;
         }
     }

@@ -51,22 +51,22 @@ public class junpInfo : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.2f);
                 if (Screen.height <= 320)
-                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, (float) 4), this.transform.rotation) as GameObject;
+                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, 4), this.transform.rotation);
                 if (Screen.height >= 321 && Screen.height <= 760)
-                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, (float) 4), this.transform.rotation) as GameObject;
+                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, 4), this.transform.rotation);
             }
             if (!(this.afterWater))
             {
                 if (Screen.height <= 320)
-                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, (float) 4), this.transform.rotation) as GameObject;
+                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shake, new Vector3(0.651f, -0.02f, 4), this.transform.rotation);
                 if (Screen.height >= 321 && Screen.height <= 760)
-                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, (float) 4), this.transform.rotation) as GameObject;
+                    shakeP = (GameObject) UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.685f, -0.048f, 4), this.transform.rotation);
             }
             yield return new WaitForSeconds(1.1f);
             this.solo = false;
         }
         // Also runs when solo was already set, so a stale shakeP may be destroyed again; Destroy
         // on a destroyed object is harmless.
-        UnityEngine.Object.Destroy(shakeP, (float) 1);
+        UnityEngine.Object.Destroy(shakeP, 1);
     }
 }

@@ -30,12 +30,12 @@ public class shake : MonoBehaviour
     
     public virtual IEnumerator Shake()
     {
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         if (!(this.solo))
         {
-            shakeP = (GameObject) UnityEngine.Object.Instantiate(this.xa, new Vector3((float) 0, (float) 0, (float) 4), this.transform.rotation) as GameObject;
+            shakeP = (GameObject) UnityEngine.Object.Instantiate(this.xa, new Vector3(0, 0, 4), this.transform.rotation);
             this.solo = true;
-            yield return new WaitForSeconds((float) 2);
+            yield return new WaitForSeconds(2);
             UnityEngine.Object.Destroy(shakeP);
         }
     }

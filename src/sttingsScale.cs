@@ -15,7 +15,7 @@ public class sttingsScale : MonoBehaviour
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
 		// The inset is a fixed fraction of the screen. A 1000-pixel-wide screen gives x 300 and a
 		// width of about 303.
-		gui.pixelInset = new Rect((float)Screen.width * 0.3f, (float)(0 - Screen.height) * 0.48f, (float)Screen.width / 3.3f, (float)Screen.height / 6.5f);
+		gui.pixelInset = new Rect(Screen.width * 0.3f, (0 - Screen.height) * 0.48f, Screen.width / 3.3f, Screen.height / 6.5f);
 	}
 
 	/// <summary>
@@ -23,7 +23,7 @@ public class sttingsScale : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		gui.pixelInset = new Rect((float)Screen.width * 0.3f, (float)(0 - Screen.height) * 0.48f, (float)Screen.width / 3.3f, (float)Screen.height / 6.5f);
+		gui.pixelInset = new Rect(Screen.width * 0.3f, (0 - Screen.height) * 0.48f, Screen.width / 3.3f, Screen.height / 6.5f);
 	}
 
 	public virtual void Main()

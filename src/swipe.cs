@@ -17,10 +17,10 @@ public class swipe : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Swipe()
     {
-        yield return new WaitForSeconds((float) 3);
+        yield return new WaitForSeconds(3);
         this.animation.PlayQueued("swipe 1", QueueMode.CompleteOthers);
-        yield return new WaitForSeconds((float) 3);
+        yield return new WaitForSeconds(3);
         this.animation.PlayQueued("swipe 1", QueueMode.CompleteOthers);
-        UnityEngine.Object.Destroy(this.gameObject, (float) 1);
+        UnityEngine.Object.Destroy(this.gameObject, 1);
     }
 }

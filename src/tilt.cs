@@ -21,7 +21,7 @@ public class tilt : MonoBehaviour
     public virtual void Start()
     {
         if (this.longer)
-            this.timeDestroy = (float) 4;
+            this.timeDestroy = 4;
     }
     
     /// <summary>
@@ -40,7 +40,7 @@ public class tilt : MonoBehaviour
         // solo is never reset, so the hint appears once per object lifetime.
         if (!(this.solo))
         {
-            tiltP = (GameObject) UnityEngine.Object.Instantiate(this.xh, new Vector3((float) 0, (float) 0, (float) 4), this.transform.rotation) as GameObject;
+            tiltP = (GameObject) UnityEngine.Object.Instantiate(this.xh, new Vector3(0, 0, 4), this.transform.rotation);
             this.solo = true;
             UnityEngine.Object.Destroy(tiltP, this.timeDestroy);
         }

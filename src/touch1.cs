@@ -40,12 +40,12 @@ public class touch1 : MonoBehaviour
                 Touch touch = Input.touches[index];
                 // Darkens the button while pressed; lifting the finger over it restores the
                 // lighter tint.
-                if (((int) touch.phase == (int) TouchPhase.Began) && this.guiTexture.HitTest(touch.position))
+                if ((touch.phase == TouchPhase.Began) && this.guiTexture.HitTest(touch.position))
                 {
                     StartCoroutine(Jump());
                     this.guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.4f);
                 }
-                if ((int) touch.phase == (int) TouchPhase.Ended)
+                if (touch.phase == TouchPhase.Ended)
                 {
                     if (this.guiTexture.HitTest(touch.position))
                         this.guiTexture.color = new Color(0.7f, 0.7f, 0.7f, 0.4f);

@@ -43,13 +43,13 @@ public class touch2 : MonoBehaviour
         {
             int index = 0;
             Touch[] touches = Input.touches;
-            for (int length = ((Array) touches).Length; index < length; ++index)
+            for (int length = touches.Length; index < length; ++index)
             {
                 // tapCount stays 1 for the whole single-tap touch, so Fire may start on several
                 // frames of one tap.
                 if ((touches[index].tapCount == 1) && this.guiTexture.HitTest(touches[index].position))
                     StartCoroutine(Fire());
-                if (((int) touches[index].phase == (int) TouchPhase.Moved) && this.guiTexture.HitTest(touches[index].position) && this.bladeActive)
+                if ((touches[index].phase == TouchPhase.Moved) && this.guiTexture.HitTest(touches[index].position) && this.bladeActive)
                 {
                     // A horizontal swipe of 25 pixels or more either way in one frame moves to the
                     // next weapon.
@@ -61,7 +61,7 @@ public class touch2 : MonoBehaviour
                             this.buttonSelect = 2;
                     }
                 }
-                if (((int) touches[index].phase == (int) TouchPhase.Ended) && this.guiTexture.HitTest(touches[index].position) && this.bladeActive)
+                if ((touches[index].phase == TouchPhase.Ended) && this.guiTexture.HitTest(touches[index].position) && this.bladeActive)
                     this.guiTexture.color = new Color(0.7f, 0.7f, 0.7f, 0.4f);
             }
         }

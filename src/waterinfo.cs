@@ -51,15 +51,15 @@ public class waterinfo : MonoBehaviour
             }
             this.solo = true;
             if (Screen.height <= 320)
-                shakeP = UnityEngine.Object.Instantiate(this.shake, new Vector3(0.777f, 0.165f, (float) 4), this.transform.rotation) as GameObject;
+                shakeP = UnityEngine.Object.Instantiate(this.shake, new Vector3(0.777f, 0.165f, 4), this.transform.rotation) as GameObject;
             if (Screen.height >= 321 && Screen.height <= 760)
-                shakeP = UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.795f, 0.078f, (float) 4), this.transform.rotation) as GameObject;
+                shakeP = UnityEngine.Object.Instantiate(this.shakeIP4, new Vector3(0.795f, 0.078f, 4), this.transform.rotation) as GameObject;
             if (Screen.height >= 761)
-                shakeP = UnityEngine.Object.Instantiate(this.shakeIpad, new Vector3(0.795f, 0.078f, (float) 4), this.transform.rotation) as GameObject;
+                shakeP = UnityEngine.Object.Instantiate(this.shakeIpad, new Vector3(0.795f, 0.078f, 4), this.transform.rotation) as GameObject;
             yield return new WaitForSeconds(0.7f);
             if (!(this.GoodP))
                 this.solo = false;
         }
-        UnityEngine.Object.Destroy(shakeP, (float) 1);
+        UnityEngine.Object.Destroy(shakeP, 1);
     }
 }
