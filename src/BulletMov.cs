@@ -18,26 +18,20 @@ public class BulletMov : MonoBehaviour
     
     public virtual void Update()
     {
-        float num;
-        Vector3 position;
-        float num2;
-        Vector3 vector;
         // Bullets follow InstantiatePShooter.lookRight every frame, so all of them turn when the
         // shooter does.
         if (!(InstantiatePShooter.lookRight))
         {
-            num = this.transform.position.x - (Time.deltaTime * speed);
-            position = this.transform.position;
-            position.x = num;
+            Vector3 position = this.transform.position;
+            position.x = this.transform.position.x - (Time.deltaTime * speed);
             this.transform.position = position;
         }
         else
         {
             // Subtracting a negative step moves right at speed units per second.
-            num2 = this.transform.position.x - ((Time.deltaTime * speed) * -1);
-            vector = this.transform.position;
-            vector.x = num2;
-            this.transform.position = vector;
+            Vector3 position = this.transform.position;
+            position.x = this.transform.position.x - ((Time.deltaTime * speed) * -1);
+            this.transform.position = position;
         }
         // Each frame without a hit starts another Explot, so several timers run; the first to
         // finish after live seconds removes the bullet.

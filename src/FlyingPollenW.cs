@@ -38,8 +38,7 @@ public class FlyingPollenW : MonoBehaviour
 		
 		// Movement starts only after the first 0.1 s delay sets ready.
 		if (Waypoint == 1 && ready) {
-			var position1 = waypoint1.transform.position;
-			direction = position1 - transform.position;
+			direction = waypoint1.transform.position - transform.position;
 			
 			// Within 0.1 units counts as reached; the following checks run in the same frame, so
 			// the next waypoint is aimed at at once.
@@ -50,8 +49,7 @@ public class FlyingPollenW : MonoBehaviour
 		}
 		
 		if (Waypoint == 2) {
-			var position2 = waypoint2.transform.position;
-			direction = position2 - transform.position;
+			direction = waypoint2.transform.position - transform.position;
 			
 			if (direction.magnitude < 0.1f) {
 				
@@ -60,8 +58,7 @@ public class FlyingPollenW : MonoBehaviour
 		}
 		
 		if (Waypoint == 3) {
-			var position3 = waypoint3.transform.position;
-			direction = position3 - transform.position;
+			direction = waypoint3.transform.position - transform.position;
 			
 			if (direction.magnitude < 0.1f) {
 				
@@ -70,8 +67,7 @@ public class FlyingPollenW : MonoBehaviour
 		}
 		
 		if (Waypoint == 4) {
-			var position4 = waypoint4.transform.position;
-			direction = position4 - transform.position;
+			direction = waypoint4.transform.position - transform.position;
 			
 			// At the last waypoint, emission stops and the zero direction stops the pollen there.
 			if (direction.magnitude < 0.1f) {

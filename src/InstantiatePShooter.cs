@@ -42,21 +42,15 @@ public class InstantiatePShooter : MonoBehaviour {
 			// value is fixed whatever the prefab's own x scale was.
 			if (mirror)
 			{
-				var FPSScaleCh = -1;
-				var OriginalScaleCh = currentPlant.transform.localScale;
-				// The chained assignment writes back the unchanged scale; only NewScaleCh.x
-				// differs.
-				var NewScaleCh = currentPlant.transform.localScale = OriginalScaleCh;
-				NewScaleCh.x = FPSScaleCh;
-				currentPlant.transform.localScale = NewScaleCh;
+				Vector3 scale = currentPlant.transform.localScale;
+				scale.x = -1;
+				currentPlant.transform.localScale = scale;
 			}
 			else
 			{
-				var FPSScaleChNo = 1;
-				var OriginalScaleChNo = currentPlant.transform.localScale;
-				var NewScaleChNo = currentPlant.transform.localScale = OriginalScaleChNo;
-				NewScaleChNo.x = FPSScaleChNo;
-				currentPlant.transform.localScale = NewScaleChNo;
+				Vector3 scale = currentPlant.transform.localScale;
+				scale.x = 1;
+				currentPlant.transform.localScale = scale;
 			}
 			wasOutside = false;
     	}

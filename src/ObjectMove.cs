@@ -32,27 +32,17 @@ public class ObjectMove : MonoBehaviour
 	{
 		if (right)
 		{
-			float h;
-			float x = (h = transform.position.x - Time.deltaTime * speed);
-			Vector3 v;
-			Vector3 y = (v = transform.position);
-			float j;
-			y.x = (j = h);
-			Vector3 vector;
-			transform.position = (vector = y);
+			Vector3 position = transform.position;
+			position.x = transform.position.x - Time.deltaTime * speed;
+			transform.position = position;
 			yield return new WaitForSeconds(Timer);
 			right = false;
 		}
 		if (!right)
 		{
-			float x;
-			float h = (x = transform.position.x + Time.deltaTime * speed);
-			Vector3 v;
-			Vector3 y = (v = transform.position);
-			float j;
-			y.x = (j = h);
-			Vector3 vector;
-			transform.position = (vector = y);
+			Vector3 position = transform.position;
+			position.x = transform.position.x + Time.deltaTime * speed;
+			transform.position = position;
 			yield return new WaitForSeconds(Timer);
 			right = true;
 		}

@@ -44,12 +44,8 @@ public class Respawn : MonoBehaviour
 			// seconds. The in-game marker always moves, one unit lower in z.
 			if (!inGame)
 			{
-				float X = default(float);
-				float y = default(float);
-				X = myTransform.transform.position.x;
-				y = myTransform.transform.position.y;
-				PlayerPrefs.SetFloat("savedX", X);
-				PlayerPrefs.SetFloat("savedY", y);
+				PlayerPrefs.SetFloat("savedX", myTransform.transform.position.x);
+				PlayerPrefs.SetFloat("savedY", myTransform.transform.position.y);
 				StartCoroutine(SaveAnim());
 				yield return new WaitForSeconds(0.2f);
 				SavePos.transform.position = myTransform.transform.position - new Vector3(0, 0, 1);

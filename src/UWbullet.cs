@@ -34,16 +34,14 @@ public class UWbullet : MonoBehaviour
 
     void Update ()
     {
-        float x = 0f;
         var rotation = transform.rotation;
         // Zeroing the y and x quaternion parts cancels the LookAt yaw and pitch, leaving only
         // rotation about z.
-        rotation.y = x;
+        rotation.y = 0f;
         transform.rotation = rotation;
 
-        x = 0f;
         var rotation2 = transform.rotation;
-        rotation2.x = x;
+        rotation2.x = 0f;
         transform.rotation = rotation2;
     }
 }

@@ -58,37 +58,33 @@ public class buttonAction : MonoBehaviour
 		cam = myCamera.GetComponent(typeof(Camera)) as Camera;
 		// Parented to the camera so the button stays on screen. z is then set to -1.5.
 		transform.parent = myCamera.transform;
-		float h = -1.5f;
-		Vector3 v = transform.position;
-		float x;
-		v.z = (x = h);
-		Vector3 y;
-		transform.position = (y = v);
+		Vector3 position = transform.position;
+		position.z = -1.5f;
+		transform.position = position;
 	}
 
 	public virtual void Update()
 	{
-		Touch[] array = Input.touches;
+		Touch[] touches = Input.touches;
 		int index = 0;
-		Touch[] array2 = array;
-		for (int num = array2.Length; index < num; index++)
+		for (int num = touches.Length; index < num; index++)
 		{
-			Ray ray = cam.ScreenPointToRay(array2[index].position);
+			Ray ray = cam.ScreenPointToRay(touches[index].position);
 			RaycastHit hitInfo = default(RaycastHit);
 			if (Physics.Raycast(ray, out hitInfo, 100, mask.value))
 			{
 				// Fire needs a touch that begins on this button's own collider.
-				if (array2[index].phase == TouchPhase.Began && hitInfo.collider.gameObject == gameObject)
+				if (touches[index].phase == TouchPhase.Began && hitInfo.collider.gameObject == gameObject)
 				{
 					StartCoroutine(Fire());
 				}
 				// A swipe only needs the ray to hit something on mask, not this button. wait
 				// blocks a second switch for 0.3 seconds.
-				if (array2[index].phase == TouchPhase.Moved && bladeActive)
+				if (touches[index].phase == TouchPhase.Moved && bladeActive)
 				{
-					if (!(array2[index].deltaPosition.x >= swipeT))
+					if (!(touches[index].deltaPosition.x >= swipeT))
 					{
-						if (!(array2[index].deltaPosition.x <= 0 - swipeT))
+						if (!(touches[index].deltaPosition.x <= 0 - swipeT))
 						{
 							continue;
 						}

@@ -46,11 +46,9 @@ public class instantiateFatPlant : MonoBehaviour {
 			// Only the flip is applied; without mirror the prefab's own scale is kept.
 			if (mirror)
 			{
-				var FPSScale = -1;
-				var OriginalScale = currentPlant.transform.localScale;
-				var NewScale = currentPlant.transform.localScale = OriginalScale;
-				NewScale.x = FPSScale;
-				currentPlant.transform.localScale = NewScale;
+				Vector3 scale = currentPlant.transform.localScale;
+				scale.x = -1;
+				currentPlant.transform.localScale = scale;
 			}
 			wasOutside = false;
     	}

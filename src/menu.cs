@@ -111,11 +111,9 @@ public class menu : MonoBehaviour
 	
 	void Update ()
 	{
-		bool dt = true;
-		
 		gui.pixelInset = new Rect(Screen.width*valueX, Screen.height*valueY, Screen.width*valueWide , Screen.height*valueHeight);
 		// Lets the continue button close the menu through a shared flag.
-		if (continueSc.quitMenu == dt)
+		if (continueSc.quitMenu)
 			StartCoroutine(QuitMainMenu());
 	
 		if (delay > 0)

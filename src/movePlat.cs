@@ -26,11 +26,9 @@ public class movePlat : MonoBehaviour {
 		// onlyOne makes the 0.8 drop happen once, although Wait runs every frame.
 		if (onlyOne)
         	transform.position = transform.position + new Vector3(0, -0.8f, 0);
-		var FPSScale = 9.2f;
-		var OriginalScale = transform.localScale;
-		var NewScale = transform.localScale = OriginalScale;
-		NewScale.y = FPSScale;
-		transform.localScale = NewScale;
+		Vector3 scale = transform.localScale;
+		scale.y = 9.2f;
+		transform.localScale = scale;
 		onlyOne = false;
 	}
 	
@@ -38,11 +36,9 @@ public class movePlat : MonoBehaviour {
 		// Rises only after a Wait has dropped it, so position stays balanced.
 		if (!onlyOne)
 			transform.position = transform.position - new Vector3(0, 0.8f, 0);
-		var FPSScale = 1.05f;
-		var OriginalScale = transform.localScale;
-		var NewScale = transform.localScale = OriginalScale;
-		NewScale.y = FPSScale;
-		transform.localScale = NewScale;
+		Vector3 scale = transform.localScale;
+		scale.y = 1.05f;
+		transform.localScale = scale;
 		onlyOne = true;
 	}
 }
