@@ -5,7 +5,7 @@ using UnityEngine;
 public class BlockShoot : MonoBehaviour
 {
    public GameObject block;
-   bool two;
+   bool shooting;
    
    public GameObject ExploPrefab;
 
@@ -17,9 +17,9 @@ public class BlockShoot : MonoBehaviour
 
    public void FixedUpdate()
   {
-  // Two stops Shoot from restarting while JumpShoot.shoot stays true; it is cleared only by
+  // shooting stops Shoot from restarting while JumpShoot.shoot stays true; it is cleared only by
   // Reseting when the player dies.
-  if (JumpShoot.shoot && !two)
+  if (JumpShoot.shoot && !shooting)
   StartCoroutine(Shoot());
   
   if (!JumpShoot.shoot)
@@ -31,7 +31,7 @@ public class BlockShoot : MonoBehaviour
   
   public IEnumerator Shoot()
   {
-    two = true;
+    shooting = true;
 	// The block is found by its clone name and parented so it moves with this object.
 	block = GameObject.Find("PollenBlock 1(Clone)");
 	block.transform.parent = gameObject.transform;
@@ -58,7 +58,7 @@ public class BlockShoot : MonoBehaviour
   
   public void Reseting()
   {
-      two = false;
+      shooting = false;
 
       JumpShoot.shoot = false;
       floatingplant.floatActivate = false;

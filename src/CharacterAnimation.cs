@@ -41,7 +41,7 @@ public class CharacterAnimation : MonoBehaviour
 
 	private float v;
 
-	private Animation myTransform;
+	private Animation myAnimation;
 
 	private AnimationState windBlade;
 
@@ -59,7 +59,7 @@ public class CharacterAnimation : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		myTransform = animation;
+		myAnimation = animation;
 	}
 
 	public virtual void Start()
@@ -251,7 +251,7 @@ public class CharacterAnimation : MonoBehaviour
 		}
 		if (h != 0f || v != 0f)
 		{
-			myTransform.animation.Play("Climb");
+			myAnimation.Play("Climb");
 		}
 	}
 

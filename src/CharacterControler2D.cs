@@ -37,7 +37,7 @@ public class CharacterControler2D : MonoBehaviour
 
 	public static bool goodPollen;
 
-	private bool leches;
+	private bool windAttached;
 
 	private Vector3 moveDirection = Vector3.zero;
 
@@ -373,18 +373,18 @@ public class CharacterControler2D : MonoBehaviour
 			audio.clip = bladeAudio;
 			audio.Play();
 			yield return new WaitForSeconds(0.2f);
-			// leches prevents a second wind object from being spawned while one is still attached
-			// to the player.
-			if (!leches)
+			// windAttached prevents a second wind object from being spawned while one is still
+			// attached to the player.
+			if (!windAttached)
 			{
-				leches = true;
+				windAttached = true;
 				wind = (GameObject)UnityEngine.Object.Instantiate(windObject, myTransform.transform.position, myTransform.transform.rotation);
 			}
 			// The wind object follows the player for 0.5 s, then is detached so it keeps its own
 			// path until destroyed.
 			wind.transform.parent = myTransform.transform;
 			yield return new WaitForSeconds(0.5f);
-			leches = false;
+			windAttached = false;
 			wind.transform.parent = null;
 			UnityEngine.Object.Destroy(wind, 1.5f);
 		}

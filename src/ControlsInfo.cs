@@ -13,7 +13,7 @@ public class ControlsInfo : MonoBehaviour
     private int controls;
     private int delay;
     private bool waitTouch;
-    private float transpa;
+    private float alpha;
 
     void Awake() => useGUILayout = false;
 
@@ -60,10 +60,10 @@ public class ControlsInfo : MonoBehaviour
 
         // The alpha rises 0.03 per frame and stops after passing 0.5, which takes 17 frames and
         // ends at about 0.51.
-        if (transpa <= 0.5f)
-            transpa += 0.03f;
+        if (alpha <= 0.5f)
+            alpha += 0.03f;
 
-        gui.guiTexture.color = new Color(0.7f, 0.7f, 0.7f, transpa);
+        gui.guiTexture.color = new Color(0.7f, 0.7f, 0.7f, alpha);
     }
 
     void TMenu()

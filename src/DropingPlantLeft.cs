@@ -23,12 +23,12 @@ public class DropingPlantLeft : MonoBehaviour
 	public virtual IEnumerator FreezeTime ()
 	{
 		animation ["Idle"].speed = 0.3F;
-        var lero = gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
-        lero.material.SetColor("_Color", new Color(0.4F, 0.4F, 0.4F, 1));
+        var childRenderer = gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
+        childRenderer.material.SetColor("_Color", new Color(0.4F, 0.4F, 0.4F, 1));
         freeze = true;
 		yield return new WaitForSeconds (4);
 		animation ["Idle"].speed = 1;
-        lero.material.SetColor("_Color", new Color(1F, 1, 1, 1F));
+        childRenderer.material.SetColor("_Color", new Color(1F, 1, 1, 1F));
 
         freeze = false;
 	}

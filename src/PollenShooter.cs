@@ -35,12 +35,12 @@ public class PollenShooter : MonoBehaviour
 	{
 		// Blade contact slows the idle loop to a tenth, tints it blue and halts shooting for 4 s.
 		base.animation["Idle"].speed = 0.1f;
-		Renderer lero = base.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
-		lero.material.SetColor("_Color", new Color(0.3f, 0.3f, 0.7f, 1f));
+		Renderer childRenderer = base.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
+		childRenderer.material.SetColor("_Color", new Color(0.3f, 0.3f, 0.7f, 1f));
 		this.freeze = true;
 		yield return new WaitForSeconds(4);
 		base.animation["Idle"].speed = 1f;
-		lero.material.SetColor("_Color", new Color(1f, 1f, 1f, 1f));
+		childRenderer.material.SetColor("_Color", new Color(1f, 1f, 1f, 1f));
 		this.freeze = false;
 	}
 

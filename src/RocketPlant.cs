@@ -37,10 +37,10 @@ public class RocketPlant : MonoBehaviour
 		{
 			this.h = CharacterControler2D.h;
 		}
-		Vector3 j = this.myTransform.transform.TransformPoint(this.jumperPoint);
+		Vector3 worldJumpPoint = this.myTransform.transform.TransformPoint(this.jumperPoint);
 		// Launch needs an opened plant, a jump inside jumperRadius of jumperPoint and the stick
 		// pushed right by at least 0.01.
-		if (this.wasInside && CharacterControler2D.isJumping && !(Vector3.Distance(j, this.jumper.transform.position) >= this.jumperRadius) && !(this.h < 0.01f))
+		if (this.wasInside && CharacterControler2D.isJumping && !(Vector3.Distance(worldJumpPoint, this.jumper.transform.position) >= this.jumperRadius) && !(this.h < 0.01f))
 		{
 			this.StartCoroutine_Auto(this.Flying());
 		}

@@ -37,11 +37,11 @@ public class SpikeGround : MonoBehaviour
 	{
 		// A blade freezes it for 4 s: tinted blue, no new cycle, and contact does no harm.
 		base.animation.PlayQueued("idle", QueueMode.CompleteOthers);
-		Renderer lero = base.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
-		lero.material.SetColor("_Color", new Color(0.3f, 0.3f, 0.7f, 1f));
+		Renderer childRenderer = base.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
+		childRenderer.material.SetColor("_Color", new Color(0.3f, 0.3f, 0.7f, 1f));
 		this.freeze = true;
 		yield return new WaitForSeconds(4);
-		lero.material.SetColor("_Color", new Color(1f, 1f, 1f, 1f));
+		childRenderer.material.SetColor("_Color", new Color(1f, 1f, 1f, 1f));
 		this.freeze = false;
 	}
 
@@ -70,9 +70,9 @@ public class SpikeGround : MonoBehaviour
 		{
 			this.StartCoroutine_Auto(this.Wait());
 		}
-		Vector3 j = base.transform.TransformPoint(this.hitPoint);
+		Vector3 worldHitPoint = base.transform.TransformPoint(this.hitPoint);
 		// Distance is measured from the transformed hitPoint to the player, not from the collider.
-		if (!(Vector3.Distance(j, this.Annie.transform.position) >= this.hitRadius) && this.running)
+		if (!(Vector3.Distance(worldHitPoint, this.Annie.transform.position) >= this.hitRadius) && this.running)
 		{
 			this.Hit();
 		}

@@ -35,14 +35,14 @@ public class UWTongue : MonoBehaviour
         // The idle animation slows to one tenth and the tongue is tinted blue while it is frozen.
         animation["idle"].speed = 0.1f;
         
-        Renderer lero = gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
-		lero.material.SetColor("_Color", new Color(0.3f,0.3f,0.7f,1f));
+        Renderer childRenderer = gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
+		childRenderer.material.SetColor("_Color", new Color(0.3f,0.3f,0.7f,1f));
 
         freeze = true;
         yield return new WaitForSeconds(4.5f);
         animation["idle"].speed = 1;
 
-        lero.material.SetColor("_Color", new Color(1f,1f,1f,1f));
+        childRenderer.material.SetColor("_Color", new Color(1f,1f,1f,1f));
         freeze = false;
     } 
 

@@ -7,21 +7,22 @@ using System.Collections;
 public class WallbrkCol1 : MonoBehaviour 
 {
 	
-    private bool once;
-    private bool two;
+    private bool activated;
+    private bool deactivated;
     void FixedUpdate ()
     {
-        // once and two make sure each rising or falling edge of the flag starts only one toggle.
-        if (Wallbreaker1.activate2 && !once)
+        // activated and deactivated make sure each rising or falling edge of the flag starts only
+        // one toggle.
+        if (Wallbreaker1.activate2 && !activated)
         {           
             StartCoroutine(Activate());
-            once = true;
+            activated = true;
         }
          
-        if (!Wallbreaker1.activate2 && !two)
+        if (!Wallbreaker1.activate2 && !deactivated)
         {
             StartCoroutine(NoActivate());
-            two = true; 
+            deactivated = true; 
         }
     }
 
@@ -34,7 +35,7 @@ public class WallbrkCol1 : MonoBehaviour
         collider.isTrigger = false; 
         else
         collider.isTrigger = true;
-        two = false;
+        deactivated = false;
     }
 
     IEnumerator NoActivate()
@@ -44,6 +45,6 @@ public class WallbrkCol1 : MonoBehaviour
         collider.isTrigger = false; 
         else
         collider.isTrigger = true;
-        once = false;
+        activated = false;
     }
 }

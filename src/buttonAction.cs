@@ -11,7 +11,7 @@ public class buttonAction : MonoBehaviour
 
 	public int swipeT;
 
-	private bool nop;
+	private bool introOver;
 
 	private int buttonSelect;
 
@@ -48,7 +48,7 @@ public class buttonAction : MonoBehaviour
 		if (PlayerPrefs.GetInt("Intro") >= 1)
 		{
 			renderer.enabled = true;
-			nop = true;
+			introOver = true;
 		}
 		if (PlayerPrefs.GetInt("level") >= 4)
 		{
@@ -106,8 +106,8 @@ public class buttonAction : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		// Intro is started every physics step until nop becomes true.
-		if (!nop)
+		// Intro is started every physics step until introOver becomes true.
+		if (!introOver)
 		{
 			StartCoroutine(Intro());
 		}
@@ -125,7 +125,7 @@ public class buttonAction : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("Intro") >= 1)
 		{
-			nop = true;
+			introOver = true;
 			yield return new WaitForSeconds(2);
 			renderer.enabled = true;
 		}

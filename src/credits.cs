@@ -6,7 +6,7 @@ public class credits : MonoBehaviour
 {
 	private GUITexture gui;
 	public GameObject texto;
-	private GameObject Tex;
+	private GameObject textoP;
 	public bool end;
 	private bool readyToGo;
 	
@@ -20,7 +20,7 @@ public class credits : MonoBehaviour
 		// Inset origin is shifted down by one screen height so the texture spans the full screen
 		// from the object's anchor.
 		gui.pixelInset = new Rect(0, 0 - Screen.height, Screen.width, Screen.height);
-		Tex = (GameObject) Instantiate(texto, new Vector3(0, 0 ,-6), transform.rotation);
+		textoP = (GameObject) Instantiate(texto, new Vector3(0, 0 ,-6), transform.rotation);
 
 		transform.position = new Vector3(0 , 1 , - 2);
 		HelpScroll.helpHere = true;
@@ -38,7 +38,7 @@ public class credits : MonoBehaviour
 		// Cleared before the wait, so a touch held over several frames closes the credits once.
 		readyToGo = false;
 		yield return new WaitForSeconds (0.1f);
-			Destroy(Tex);
+			Destroy(textoP);
 			HelpScroll.helpHere = false;
 			quitHelp.vo = true;
 			yield return new WaitForSeconds(0.1f);

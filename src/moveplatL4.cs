@@ -4,28 +4,28 @@ using System.Collections;
 [System.Serializable]
 public class moveplatL4 : MonoBehaviour
 {
-    private bool two;
+    private bool shooting;
     public static bool platformHere;
 
     void Start() => animation.Play("Idle");
 
     void FixedUpdate()
     {
-        // The "two" flag stops a new Shoot coroutine from starting on every step, and it is
+        // The shooting flag stops a new Shoot coroutine from starting on every step, and it is
         // cleared only once the shot flag falls back to false.
-        if (JumpShoot.shoot && !two)
+        if (JumpShoot.shoot && !shooting)
             StartCoroutine(Shoot());
 
         if (!JumpShoot.shoot)
         {
             animation.Play("Idle");
-            two = false;
+            shooting = false;
         }
     }
 
     IEnumerator Shoot()
     {
-        two = true;
+        shooting = true;
         yield return new WaitForSeconds(0.2f);
         animation.Play("Activate");
     }
