@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 to 15: the intro and the stage flow, the main menu and the pause menu.</summary>
+/// <summary>The intro and the stage flow, the main menu and the pause menu.</summary>
 public class FlowTests : Play
 {
 	static void Load(string level)

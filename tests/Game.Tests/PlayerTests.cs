@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 6: Annie walks, jumps, uses her powers, shows her state, gets hurt, climbs and rides.</summary>
+/// <summary>Annie walks, jumps, uses her powers, shows her state, gets hurt, climbs and rides.</summary>
 public class PlayerTests : Play
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 18: the control schemes and touch buttons, the hints and the screen extras.</summary>
+/// <summary>The control schemes and touch buttons, the hints and the screen extras.</summary>
 public class ScreenTests : Play
 {
 	static GameObject Overlay<T>() where T : MonoBehaviour

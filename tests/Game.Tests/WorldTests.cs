@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 to 12: the camera, the plants, the puzzles and the underwater levels.</summary>
+/// <summary>The camera, the plants, the puzzles and the underwater levels.</summary>
 public class WorldTests : Play
 {
 	static GameObject MainCamera()
