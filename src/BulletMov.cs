@@ -23,14 +23,14 @@ public class BulletMov : MonoBehaviour
         if (!(InstantiatePShooter.lookRight))
         {
             Vector3 position = this.transform.position;
-            position.x = this.transform.position.x - (Time.deltaTime * speed);
+            position.x = position.x - (Time.deltaTime * speed);
             this.transform.position = position;
         }
         else
         {
             // Subtracting a negative step moves right at speed units per second.
             Vector3 position = this.transform.position;
-            position.x = this.transform.position.x - ((Time.deltaTime * speed) * -1);
+            position.x = position.x - ((Time.deltaTime * speed) * -1);
             this.transform.position = position;
         }
         // Each frame without a hit starts another Explot, so several timers run; the first to

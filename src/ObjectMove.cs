@@ -33,7 +33,7 @@ public class ObjectMove : MonoBehaviour
 		if (right)
 		{
 			Vector3 position = transform.position;
-			position.x = transform.position.x - Time.deltaTime * speed;
+			position.x = position.x - Time.deltaTime * speed;
 			transform.position = position;
 			yield return new WaitForSeconds(Timer);
 			right = false;
@@ -41,7 +41,7 @@ public class ObjectMove : MonoBehaviour
 		if (!right)
 		{
 			Vector3 position = transform.position;
-			position.x = transform.position.x + Time.deltaTime * speed;
+			position.x = position.x + Time.deltaTime * speed;
 			transform.position = position;
 			yield return new WaitForSeconds(Timer);
 			right = true;
